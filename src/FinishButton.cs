@@ -1,0 +1,115 @@
+using UnityEngine;
+using System;
+
+public class FinishButton : MonoBehaviour {
+
+	/// <summary>
+	/// FinishButton.cs
+	/// This Script is used to finish a building with gems
+	/// UI button
+	/// </summary>
+	// Finish building with gems button -shortcut
+	
+	// Prefab for the Prompt Finish lsit
+	public GameObject[] FinishPrefab;
+	
+	// Array for the Base Building Names
+	private string[] BuildingBusinessName = new string[]{"BuildingBusiness01",	"BuildingBusiness02",	"BuildingBusiness03",	"BuildingBusiness04",	"BuildingBusiness05",	"BuildingBusiness06"};
+	
+	// Array of the business names
+	private string[] BusinessName = new string[]{"Lemonade Stand",		"Hot Dog Cart",			"Barber Shop",			"Taxi Association",		"PC Repair Shop",		"Tire Shop"};
+	
+	// Array of building times
+	private int[] BusinessBuildTime  = new int[]	{	150, 					300,					600,					1200,					2400,					4800,					9600,	19200,	40000		}; // seconds
+	
+	// Use this for initialization
+	void Start () {
+	
+	}
+	
+	// Update is called once per frame
+	void Update () {
+	
+	}
+	
+	// Public Functions
+	
+	// This Function will attempt to finish the clicked building with Gems.
+	public void FinishBuildingWithGems(int PosOnHome)
+	{
+		// Identify which buildings are on the Home screen list and in what position.
+		string[] NOBUILDS 			= new string[]{"",""  ,""   ,""    ,""  ,""   }; //Array for the Names
+		// Despite its name, this array holds build durations in seconds, lined up with NOBUILDS.
+		int[] 	 EBuildPosOnHome	= new int[]{0 ,0   ,0    ,0     ,0   ,0    }; //Array for the Build Times
+		int 	 NOBUILDSInc		= 0;
+		
+		// Only businesses that have a saved start time are packed into the list in order.
+		// PosOnHome indexes this packed list, so it must be less than NOBUILDSInc.
+		for (int Index = 0; Index < BusinessName.Length; Index++)
+		{
+			// Check for each building. If found, Increment
+			if (PlayerPrefs.HasKey( BusinessName[Index] + "BuildTime"))
+			{
+				NOBUILDS[NOBUILDSInc] = BusinessName[Index];
+				EBuildPosOnHome[NOBUILDSInc] = BusinessBuildTime[Index];
+				NOBUILDSInc++;
+			} else {
+				// Do nothing
+			}
+		}
+		
+		// Contruct the name of the build that was requested for Gemification
+		// This is the current building name
+		string BuildName = string.Empty + NOBUILDS[PosOnHome] + "BuildTime";
+		//Check
+		Debug.Log ("Build names: '" + BuildName + "'");
+		
+		// Evaluate the time remaining and consolidate into minutes to remove the seconds. Will return gems to finish.
+		int InstallSecond = DateTime.Now.Second;
+		// The time is counted as seconds since the start of the month using the day of the month.
+		// A build that began before the month rolled over gives a wrong elapsed value.
+		int InstallMinute = DateTime.Now.Minute * 60;
+		int InstallHour   = DateTime.Now.Hour * 60 * 60;
+		int InstallDay    = DateTime.Now.Day * 24 * 60 * 60;
+		int InstallSysTime   = InstallSecond + InstallMinute + InstallHour + InstallDay;
+		// This assumes the stored BuildTime value uses the same day-based seconds.
+		int TimeElapsed 	= InstallSysTime - PlayerPrefs.GetInt(BuildName);
+
+		// Remaining build time in seconds
+		TimeElapsed = (int)EBuildPosOnHome[PosOnHome] - TimeElapsed;
+
+		// check
+		Debug.Log ("SysTime: " + InstallSysTime + "   Building Time: " + PlayerPrefs.GetInt(BuildName) + "   time elaps: " + TimeElapsed);
+		
+		// The build time remaining in minutes, calculated for in minutes.
+		int TimeInMin = ((int)TimeElapsed / 60) + 1;
+		
+		// Does the player have enough gems?
+		if (PlayerPrefs.GetInt ("PlayerGems") >= TimeInMin)
+		{
+			// Pay the price, reset the disabled indicator and mark as done.
+			PlayerPrefs.SetInt ("PlayerGems", AddValue(PlayerPrefs.GetInt ("PlayerGems"), -TimeInMin));
+			// Setting the start time to 0 makes the elapsed time huge, so the build reads as
+			// finished.
+			PlayerPrefs.SetInt(BuildName, 0);
+		} else {
+			// Do nothing.
+		}
+	}
+
+	
+	// Private Functions
+	
+	// A utility to add values 
+	int AddValue(int Variable, int ValueToAdd) 
+	{
+		// Check
+		Debug.Log("XX" + Variable);
+		
+		// Add them up
+		int Inc = (int)Variable;
+		Inc += ValueToAdd;
+		Variable = Inc;
+		return Inc;
+	}// End - int AddValue(int, int)
+}// End - FinishButton.cs/MonoBehavoiur

@@ -1,0 +1,61 @@
+using System.Collections;
+using System.Collections.Generic;
+using System.Net.Sockets;
+using System.Net;
+using UnityEngine;
+using UnityEngine.SceneManagement;
+using UnityEngine.UI;
+
+/// <summary>
+/// Keeps trying to open a TCP connection to a fixed address and port when the scene starts.
+/// </summary>
+public class SignInScript : MonoBehaviour
+{
+    /// <summary>
+    /// Used to establish Connection to the Server.
+    /// </summary>
+    private const int PORT = 51;
+
+    /// <summary>
+    /// Used to establish Connection to the Server.
+    /// </summary>
+    private static readonly Socket ClientSocket = new Socket(AddressFamily.InterNetwork, SocketType.Stream, ProtocolType.Tcp);
+    
+	void Start ()
+    {
+        StartCoroutine(ConnectToServer());
+	}
+	
+	void Update ()
+    {
+		
+	}
+
+    IEnumerator ConnectToServer()
+    {
+        int attempts = 0;
+
+        yield return new WaitForSeconds(0);
+
+        // Looped Connection
+        while (!ClientSocket.Connected)
+        {
+            try
+            {
+                attempts++;
+                Debug.Log("Connection attempt " + attempts);
+                ClientSocket.Connect(IPAddress.Parse("192.168.0.2"), PORT);
+            }
+            catch (SocketException)
+            {
+                
+            }
+
+            yield return new WaitForSeconds(0);
+
+        }
+        Debug.Log("Connected");
+
+        yield return new WaitForSeconds(0);
+    }
+}
