@@ -1,5 +1,6 @@
 // Stand-in for Unity's object model (UnityEngine.Object, GameObject, Component, Transform,
-// MonoBehaviour): only the members the game's scripts call, plus AddComponent for the Player's scenes.
+// MonoBehaviour): only the members the game's scripts call, plus AddComponent and GetComponents for
+// the Player, which builds the scenes and presses the buttons.
 using System.Collections;
 using System.Collections.Generic;
 
@@ -66,6 +67,15 @@ namespace UnityEngine
                 if (component is T found)
                     return found;
             return null;
+        }
+
+        public T[] GetComponents<T>() where T : Component
+        {
+            List<T> found = new List<T>();
+            foreach (Component component in components)
+                if (component is T match)
+                    found.Add(match);
+            return found.ToArray();
         }
 
         public T AddComponent<T>() where T : Component, new()

@@ -1,0 +1,43 @@
+using UnityEngine;
+using Xunit;
+
+public class HomeTests : GameTest
+{
+    [Fact]
+    public void SplashPlaysThenHomeLoadsAfterSixSeconds()
+    {
+        Play("scene Splash", "wait 5.9");
+        Assert.Equal("AndroidSplashAnim", State("Android Splash(Clone)"));
+        Assert.Null(GameObject.Find("Game"));
+
+        Play("wait 0.3");
+        Assert.NotNull(GameObject.Find("Game").GetComponent<HomeScript>());
+        Assert.Empty(Engine.Exceptions);
+    }
+
+    [Fact]
+    public void NewPlayerGetsAHundredDollarsAndTenGems()
+    {
+        Play("scene Home");
+        Assert.Equal("$100", Text("Cash"));
+        Assert.Equal("10", Text("Gems"));
+        Assert.Equal("", Text("OverDraft"));
+
+        PlayerPrefs.SetInt("PlayerCash", 12005);
+        Play("wait 0.03");
+        Assert.Equal("$12,005", Text("Cash"));
+        PlayerPrefs.SetInt("PlayerCash", 2500000);
+        Play("wait 0.03");
+        Assert.Equal("$2.5million", Text("Cash"));
+    }
+
+    [Fact]
+    public void CashButtonsAddAndSubtractOneDollar()
+    {
+        Play("scene Home", "click CashDebuger AddCash");
+        Assert.Equal("$101", Text("Cash"));
+
+        Play("click CashDebuger SubtractCash", "click CashDebuger SubtractCash");
+        Assert.Equal("$99", Text("Cash"));
+    }
+}
