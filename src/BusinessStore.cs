@@ -65,6 +65,7 @@ public class BusinessStore : MonoBehaviour {
 		// as owned before any input.
 		UpdatePurchaseButton();
 		UpdateCash();
+		StartCoroutine(UpdateBusinessLocked());
 	}
 
 	// Update is called once per frame
@@ -124,6 +125,7 @@ public class BusinessStore : MonoBehaviour {
 	//updates the cash text on the settings menu and trainer garage!
 	void UpdateCash()
 	{
+		CashText.text = "$" + PlayerPrefs.GetInt("PlayerCash");
 	}
 
 	//the add to variable script for unity!

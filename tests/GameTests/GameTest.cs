@@ -20,9 +20,19 @@ public abstract class GameTest
             Assert.Equal("", Player.Execute(command));
     }
 
-    protected static string Text(string name) => GameObject.Find(name).GetComponent<Text>().text;
+    // A live object by its path, "Root/Child/Grandchild".
+    protected static GameObject Find(string path)
+    {
+        string[] names = path.Split('/');
+        Transform found = GameObject.Find(names[0])?.transform;
+        foreach (string name in names[1..])
+            found = found?.Find(name);
+        return found?.gameObject;
+    }
 
-    protected static string State(string name) => GameObject.Find(name).GetComponent<Animator>().State;
+    protected static string Text(string path) => Find(path).GetComponent<Text>().text;
+
+    protected static string State(string path) => Find(path).GetComponent<Animator>().State;
 
     protected static int Pref(string key) => PlayerPrefs.GetInt(key);
 }
