@@ -429,8 +429,13 @@ public class HomeScript : MonoBehaviour {
         SubExpRunning = 0;
     }
 
+    /// <summary>
+    /// A bankrupt player loses the saved game, and Home starts a new player.
+    /// </summary>
     public void DeclearBankruptcy()
     {
+        PlayerPrefs.DeleteAll();
+        GoToScene("Home");
     }
 
     /// <summary>

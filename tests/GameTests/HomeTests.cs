@@ -40,4 +40,32 @@ public class HomeTests : GameTest
         Play("click CashDebuger SubtractCash", "click CashDebuger SubtractCash");
         Assert.Equal("$99", Text("Cash"));
     }
+
+    [Fact]
+    public void RunningCostsComeFromCashThenTheOverdraftUntilBankruptcy()
+    {
+        Play("scene Home");
+        PlayerPrefs.SetString("Lemonade Stand", "None");
+        PlayerPrefs.SetInt("Lemonade StandWage", 60);
+        Play("wait 6.1");
+        Assert.Equal(40, Pref("PlayerCash"));
+
+        Play("wait 6");
+        Assert.Equal(0, Pref("PlayerCash"));
+        Assert.Equal(60, Pref("OverDraft"));
+
+        Play("click CashDebuger AddCash", "wait 0.3");
+        Assert.Equal(0, Pref("PlayerCash"));
+        Assert.Equal(59, Pref("OverDraft"));
+
+        PlayerPrefs.SetInt("Lemonade StandWage", 1000);
+        Play("wait 6");
+        Assert.Equal(1059, Pref("OverDraft"));
+
+        Play("wait 6.1");
+        Assert.False(PlayerPrefs.HasKey("Lemonade Stand"));
+        Assert.Equal("$100", Text("Cash"));
+        Assert.Equal("10", Text("Gems"));
+        Assert.Equal(0, Pref("OverDraft"));
+    }
 }
