@@ -135,9 +135,8 @@ public class BusinessController : MonoBehaviour {
 			Expensesint += BusinessDataInst.GetCurrentUtilityCostForBusiness (BusinessName [i]);
 		}
 		for (int i = 0; i < TimeSinceOffline (); i++) {
-		// Adding Expensesint to both sides reduces this test to cash >= 0, so expenses are taken
-		// from cash while cash is not negative and go to "OverDraft" otherwise.
-		if (PlayerPrefs.GetInt ("PlayerCash") + Expensesint >= Expensesint) {
+		// Expenses are taken from cash while it covers them and go to "OverDraft" otherwise.
+		if (PlayerPrefs.GetInt ("PlayerCash") >= Expensesint) {
 				PlayerPrefs.SetInt ("PlayerCash", AddValue(PlayerPrefs.GetInt ("PlayerCash"), -Expensesint));
 			} else {
 				PlayerPrefs.SetInt ("OverDraft", AddValue(PlayerPrefs.GetInt ("OverDraft"), Expensesint));

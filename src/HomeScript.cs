@@ -921,8 +921,8 @@ public class HomeScript : MonoBehaviour {
     }
 
     /// <summary>
-    /// Adds one unit of the named good when cash is strictly greater than its cost. Cash is not
-    /// reduced here. Unknown names do nothing.
+    /// Adds one unit of the named good when cash is strictly greater than its cost, and takes the
+    /// cost from the cash. Unknown names do nothing.
     /// </summary>
     public void PurchaseSimpleGood(string GoodName)
     {
@@ -938,6 +938,7 @@ public class HomeScript : MonoBehaviour {
                     int SimpleGoodValue = PlayerPrefs.GetInt(SimpleGoodsNames[x]);
                     SimpleGoodValue += 1;
                     PlayerPrefs.SetInt(SimpleGoodsNames[x], SimpleGoodValue);
+                    PlayerPrefs.SetInt("PlayerCash", AddValue(PlayerPrefs.GetInt("PlayerCash"), -SimpleGoodsCost[x]));
                 }
             }
         }

@@ -24,6 +24,7 @@ public static class Scenes
         Engine.Scenes["Splash"] = SplashScene;
         Engine.Scenes["Home"] = HomeScene;
         Engine.Scenes["EmploymentBase"] = EmploymentScene;
+        Engine.Scenes["SignIn"] = SignInScene;
     }
 
     static void SplashScene()
@@ -230,6 +231,13 @@ public static class Scenes
             selector.Error = error;
         }
         return list;
+    }
+
+    static void SignInScene()
+    {
+        Spawner spawner = new GameObject("Spawner").AddComponent<Spawner>();
+        spawner.Canvas = Obj("Canvas", null, 400, 300);
+        spawner.Block = Prefab("Block");
     }
 
     static GameObject Obj(string name, GameObject parent = null, float x = 0, float y = 0)

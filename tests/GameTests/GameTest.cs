@@ -1,3 +1,4 @@
+using System;
 using UnityEngine;
 using UnityEngine.UI;
 using Xunit;
@@ -35,4 +36,25 @@ public abstract class GameTest
     protected static string State(string path) => Find(path).GetComponent<Animator>().State;
 
     protected static int Pref(string key) => PlayerPrefs.GetInt(key);
+
+    // The scripts' clock (seconds since the start of the month, by the real clock), some seconds back.
+    protected static int SecondsAgo(int seconds)
+    {
+        DateTime now = DateTime.Now;
+        return now.Day * 86400 + now.Hour * 3600 + now.Minute * 60 + now.Second - seconds;
+    }
+
+    // A saved game that owns the Lemonade Stand, run by employee "1" with LS Water on.
+    protected static void SavedGameWithRunStand(int cash, int goods, int secondsAway)
+    {
+        PlayerPrefs.SetInt("PlayerCash", cash);
+        PlayerPrefs.SetInt("PlayerGems", 10);
+        PlayerPrefs.SetInt("None1", 1);
+        PlayerPrefs.SetInt("InGameTime", SecondsAgo(secondsAway));
+        PlayerPrefs.SetString("Lemonade Stand", "1");
+        PlayerPrefs.SetInt("Lemonade StandWage", 5);
+        foreach (string good in new[] { "Lemon", "Cup", "Sugar" })
+            PlayerPrefs.SetInt(good, goods);
+        PlayerPrefs.SetInt("LS Water", 1);
+    }
 }

@@ -1,4 +1,5 @@
 using UnityEngine;
+using UnityEngine.UI;
 using Xunit;
 
 public class HomeTests : GameTest
@@ -67,5 +68,28 @@ public class HomeTests : GameTest
         Assert.Equal("$100", Text("Cash"));
         Assert.Equal("10", Text("Gems"));
         Assert.Equal(0, Pref("OverDraft"));
+    }
+
+    [Fact]
+    public void TimeAwayBooksProfitsAndCostsAndShowsTheNet()
+    {
+        // 20 ticks away: three runs on three sets of goods, and $7 a tick from cash while it covers
+        // them, then into the overdraft, with the first tick at Home.
+        SavedGameWithRunStand(cash: 10, goods: 3, secondsAway: 120);
+        Play("scene Home");
+        Assert.Equal(90, Pref("LSProfit"));
+        Assert.Equal(140, Pref("OverDraft"));
+        Play("wait 2.5");
+        Assert.Equal("Loss", State("Notification(Clone)"));
+        Assert.Equal("$-50", Text("Notification(Clone)/Amount"));
+        Assert.Equal(1, Find("Notification(Clone)/Amount").GetComponent<Text>().color.r);
+        Play("click HomeScript ManuallyRemoveNotifier", "wait 1");
+        Assert.Null(Find("Notification(Clone)"));
+
+        SavedGameWithRunStand(cash: 1000, goods: 20, secondsAway: 60);
+        Play("scene Home", "wait 2.5");
+        Assert.Equal("Made", State("Notification(Clone)"));
+        Assert.Equal("$260", Text("Notification(Clone)/Amount"));
+        Assert.Equal(1, Find("Notification(Clone)/Amount").GetComponent<Text>().color.g);
     }
 }
