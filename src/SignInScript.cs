@@ -7,7 +7,7 @@ using UnityEngine.SceneManagement;
 using UnityEngine.UI;
 
 /// <summary>
-/// Keeps trying to open a TCP connection to a fixed address and port when the scene starts.
+/// Keeps trying to open a TCP connection to the server's address and port when the scene starts.
 /// </summary>
 public class SignInScript : MonoBehaviour
 {
@@ -15,6 +15,11 @@ public class SignInScript : MonoBehaviour
     /// Used to establish Connection to the Server.
     /// </summary>
     private const int PORT = 51;
+
+    /// <summary>
+    /// The server's address; the scene sets it.
+    /// </summary>
+    public string ServerAddress = "192.168.0.2";
 
     /// <summary>
     /// Used to establish Connection to the Server.
@@ -44,7 +49,7 @@ public class SignInScript : MonoBehaviour
             {
                 attempts++;
                 Debug.Log("Connection attempt " + attempts);
-                ClientSocket.Connect(IPAddress.Parse("192.168.0.2"), PORT);
+                ClientSocket.Connect(IPAddress.Parse(ServerAddress), PORT);
             }
             catch (SocketException)
             {

@@ -235,6 +235,7 @@ public static class Scenes
 
     static void SignInScene()
     {
+        new GameObject("Sign In").AddComponent<SignInScript>().ServerAddress = "127.0.0.1";
         Spawner spawner = new GameObject("Spawner").AddComponent<Spawner>();
         spawner.Canvas = Obj("Canvas", null, 400, 300);
         spawner.Block = Prefab("Block");
