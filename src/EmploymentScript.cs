@@ -158,8 +158,7 @@ public class EmploymentScript : MonoBehaviour {
 				}
 			} // End -- Hire twice check
 
-			// The demand checks run only when the employee is not already assigned. While
-			// HasEmployee is 1, CanHire keeps whatever value it had on the previous frame.
+			// The demand checks run only when the employee is not already assigned.
 			if (HasEmployee == 0) {
 				// Employee Demands Check
 				// if the wage hangs do not meet the employee's demands, then you cannot hire him -- cannot meet minimum wage demands
@@ -196,7 +195,8 @@ public class EmploymentScript : MonoBehaviour {
 					CanHire = 0;
 				}
 			} else {
-			// Do nothing, because you already own one of this type of building
+				// An employee already hired can't be hired again, so the button stays "Owned"
+				CanHire = 0;
 			}
 
 			Debug.Log("canhire=" + CanHire);

@@ -1,4 +1,5 @@
 using System;
+using System.IO;
 using UnityEngine;
 using UnityEngine.UI;
 using Xunit;
@@ -44,12 +45,39 @@ public abstract class GameTest
         return now.Day * 86400 + now.Hour * 3600 + now.Minute * 60 + now.Second - seconds;
     }
 
-    // A saved game that owns the Lemonade Stand, run by employee "1" with LS Water on.
-    protected static void SavedGameWithRunStand(int cash, int goods, int secondsAway)
+    // The player log (standard error) while the commands play.
+    protected static string Logged(params string[] commands)
+    {
+        TextWriter playerLog = Console.Error;
+        StringWriter log = new StringWriter();
+        Console.SetError(log);
+        try
+        {
+            Play(commands);
+        }
+        finally
+        {
+            Console.SetError(playerLog);
+        }
+        return log.ToString();
+    }
+
+    // A saved game last played now, with the tutorial done, that owns these businesses with no employee.
+    protected static void SavedGame(int cash, params string[] businesses)
     {
         PlayerPrefs.SetInt("PlayerCash", cash);
         PlayerPrefs.SetInt("PlayerGems", 10);
         PlayerPrefs.SetInt("None1", 1);
+        PlayerPrefs.SetInt("InGameTime", SecondsAgo(0));
+        PlayerPrefs.SetInt("Tutorial", 12);
+        foreach (string business in businesses)
+            PlayerPrefs.SetString(business, "None");
+    }
+
+    // A saved game whose Lemonade Stand is run by employee "1", with goods and LS Water on.
+    protected static void SavedGameWithRunStand(int cash, int goods, int secondsAway)
+    {
+        SavedGame(cash);
         PlayerPrefs.SetInt("InGameTime", SecondsAgo(secondsAway));
         PlayerPrefs.SetString("Lemonade Stand", "1");
         PlayerPrefs.SetInt("Lemonade StandWage", 5);

@@ -1,5 +1,3 @@
-using System;
-using System.IO;
 using System.Net;
 using System.Net.Sockets;
 using UnityEngine;
@@ -10,26 +8,21 @@ public class SignInTests : GameTest
     [Fact]
     public void SignInKeepsTryingUntilTheServerAnswers()
     {
-        TextWriter playerLog = Console.Error;
-        StringWriter log = new StringWriter();
-        Console.SetError(log);
+        string log = Logged("scene SignIn", "wait 0.5");
+        Assert.Contains("Connection attempt 10", log);
+        Assert.DoesNotContain("Connected", log);
+
         TcpListener server = new TcpListener(IPAddress.Loopback, 51);
+        server.Start();
         try
         {
-            Play("scene SignIn", "wait 0.5");
-            Assert.Contains("Connection attempt 10", log.ToString());
-            Assert.DoesNotContain("Connected", log.ToString());
-
-            server.Start();
-            Play("wait 0.5");
-            Assert.Contains("Connected", log.ToString());
-            Assert.Empty(Engine.Exceptions);
+            Assert.Contains("Connected", Logged("wait 0.5"));
         }
         finally
         {
             server.Stop();
-            Console.SetError(playerLog);
         }
+        Assert.Empty(Engine.Exceptions);
     }
 
     [Fact]

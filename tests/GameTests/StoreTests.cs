@@ -1,5 +1,6 @@
 using System.Linq;
 using UnityEngine;
+using UnityEngine.UI;
 using Xunit;
 
 public class StoreTests : GameTest
@@ -37,5 +38,62 @@ public class StoreTests : GameTest
         Assert.Equal("5", Text("Lemonade Stand(Clone)/Text"));
         Assert.Matches("^2m (29|30)s$", Text("Building Poster(Clone)/Loader/Amount"));
         Assert.Equal("3", Text("Finish Button 1(Clone)/Amount"));
+
+        Play("click BusinessStore PurchaseBusiness Lemonade Stand");
+        Assert.Equal(35, Pref("PlayerCash"));
+    }
+
+    [Fact]
+    public void ConstructionEndsOnceItsTimeHasPassed()
+    {
+        SavedGame(100, "Lemonade Stand");
+        PlayerPrefs.SetInt("Lemonade StandBuildTime", SecondsAgo(100));
+        Play("scene Home");
+        HomeScript home = Find("Game").GetComponent<HomeScript>();
+        Assert.Matches("^(49|50)s$", Text("Building Poster(Clone)/Loader/Amount"));
+
+        PlayerPrefs.SetInt("Lemonade StandBuildTime", SecondsAgo(151));
+        Play("wait 0.5");
+        Assert.True(home == null);
+        Assert.False(PlayerPrefs.HasKey("Lemonade StandBuildTime"));
+        Assert.Null(Find("Building Poster(Clone)"));
+        Assert.Null(Find("Finish Button 1(Clone)"));
+        Assert.NotNull(Find("Lemonade Stand(Clone)"));
+    }
+
+    [Fact]
+    public void FinishingWithGemsPaysAGemAMinuteLeftPlusOne()
+    {
+        SavedGame(100, "Lemonade Stand");
+        PlayerPrefs.SetInt("PlayerGems", 2);
+        PlayerPrefs.SetInt("Lemonade StandBuildTime", SecondsAgo(0));
+        Play("scene Home", "click FinishButton FinishBuildingWithGems 0");
+        Assert.Equal("3", Text("Finish Button 1(Clone)/Amount"));
+        Assert.Equal(2, Pref("PlayerGems"));
+        Assert.NotNull(Find("Building Poster(Clone)"));
+
+        PlayerPrefs.SetInt("PlayerGems", 10);
+        Play("click FinishButton FinishBuildingWithGems 0", "wait 0.5");
+        Assert.Equal(7, Pref("PlayerGems"));
+        Assert.False(PlayerPrefs.HasKey("Lemonade StandBuildTime"));
+        Assert.Null(Find("Building Poster(Clone)"));
+    }
+
+    [Fact]
+    public void EachConstructionHasItsOwnPosterAndFinishButton()
+    {
+        SavedGame(100, "Lemonade Stand", "Tire Shop");
+        PlayerPrefs.SetInt("PlayerGems", 100);
+        PlayerPrefs.SetInt("Lemonade StandBuildTime", SecondsAgo(0));
+        PlayerPrefs.SetInt("Tire ShopBuildTime", SecondsAgo(0));
+        Play("scene Home", "wait 0.3");
+        Text tirePosterTime = Engine.Live.Where(o => o.name == "Building Poster(Clone)").ElementAt(1).transform.Find("Loader").Find("Amount").GetComponent<Text>();
+        Assert.Matches("^1h (19m 59s|20m 0s)$", tirePosterTime.text);
+        Assert.Matches("^(80|81)$", Text("Finish Button 2(Clone)/Amount"));
+
+        Play("click FinishButton FinishBuildingWithGems 1");
+        Assert.InRange(Pref("PlayerGems"), 19, 20);
+        Assert.Equal(0, Pref("Tire ShopBuildTime"));
+        Assert.NotEqual(0, Pref("Lemonade StandBuildTime"));
     }
 }
