@@ -75,7 +75,7 @@ namespace UnityEngine
         public static void LoadScene(string name)
         {
             foreach (GameObject gameObject in objects.ToList())
-                if (!gameObject.root.kept && !gameObject.destroyed)
+                if (!gameObject.destroyed && !gameObject.root.kept)
                     Destroy(gameObject);
             Scenes[name]();
             foreach (MonoBehaviour behaviour in Behaviours.Where(b => !b.gameObject.root.kept))
@@ -184,14 +184,15 @@ namespace UnityEngine
 
         internal static void Destroy(GameObject gameObject)
         {
-            foreach (GameObject part in Tree(gameObject).ToList())
+            List<GameObject> parts = Tree(gameObject).ToList();
+            gameObject.transform.SetParent(null, false);
+            foreach (GameObject part in parts)
             {
                 part.destroyed = true;
                 foreach (Component component in part.components)
                     component.destroyed = true;
                 objects.Remove(part);
             }
-            gameObject.transform.SetParent(null, false);
         }
 
         // A deep copy of the object, its children and components, named "<name>(Clone)". References

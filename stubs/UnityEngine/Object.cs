@@ -49,12 +49,17 @@ namespace UnityEngine
         public GameObject(string name)
         {
             this.name = name;
-            transform = new RectTransform { gameObject = this };
-            components.Add(transform);
+            rectTransform = new RectTransform { gameObject = this };
+            components.Add(rectTransform);
             Engine.objects.Add(this);
         }
 
-        public Transform transform { get; }
+        readonly Transform rectTransform;
+
+        // As in Unity, a destroyed object's transform can't be reached.
+        public Transform transform => destroyed
+            ? throw new MissingReferenceException("The object of type 'GameObject' has been destroyed but you are still trying to access it.")
+            : rectTransform;
 
         internal GameObject root => transform.parent == null ? this : transform.parent.gameObject.root;
 
@@ -145,6 +150,13 @@ namespace UnityEngine
 
     public class RectTransform : Transform
     {
+    }
+
+    public class MissingReferenceException : System.Exception
+    {
+        public MissingReferenceException(string message) : base(message)
+        {
+        }
     }
 
     public class MonoBehaviour : Component
