@@ -102,10 +102,10 @@ public class BusinessController : MonoBehaviour {
 				int Count = 0;
 				Debug.Log("Time since offline: " + TimeSinceOffline());
 				if (TimeSinceOffline()>1) {
-					// Each pass books one full profit of this business and consumes one set of
-					// goods, so offline earnings stop when goods or utilities run out or when the
-					// tick count is reached, whichever comes first.
-					while (BusinessDataInst.GoodAndUtilityStatus(BusinessName[i]) != 0 && Count < TimeSinceOffline()) {
+					// Each pass is one run: it books one full profit of this business and consumes
+					// one set of goods, so offline earnings stop when goods or utilities run out or
+					// when the runs that fit in the time away are done, whichever comes first.
+					while (BusinessDataInst.GoodAndUtilityStatus(BusinessName[i]) != 0 && Count < TimeSinceOffline() * 6 / BusinessRunTime [i]) {
 						PlayerPrefs.SetInt (ProfitStorage [i], AddValue (PlayerPrefs.GetInt (ProfitStorage [i]), BusinessProfit[i]));
 						BusinessDataInst.UsesGoods (BusinessName[i]);
 						Count++;
@@ -134,7 +134,9 @@ public class BusinessController : MonoBehaviour {
 			}
 			Expensesint += BusinessDataInst.GetCurrentUtilityCostForBusiness (BusinessName [i]);
 		}
-		for (int i = 0; i < TimeSinceOffline (); i++) {
+		// The ticks away are counted once, not on every pass.
+		int Ticks = TimeSinceOffline ();
+		for (int i = 0; i < Ticks; i++) {
 		// Expenses are taken from cash while it covers them and go to "OverDraft" otherwise.
 		if (PlayerPrefs.GetInt ("PlayerCash") >= Expensesint) {
 				PlayerPrefs.SetInt ("PlayerCash", AddValue(PlayerPrefs.GetInt ("PlayerCash"), -Expensesint));
@@ -154,16 +156,15 @@ public class BusinessController : MonoBehaviour {
 		yield return new WaitForSeconds (0f);
 	}
 	/// <summary>
-	/// Clock value is day-of-month plus time of day in seconds, compared with the stored
-	/// "InGameTime"; the result is divided by 6, so it counts 6-second ticks, e.g. 600 seconds
-	/// apart gives 100. A month change makes SysTime smaller than the stored value, so the result
-	/// can be zero or negative and the offline loops then do nothing.
+	/// Clock value is the days since 1 January 2000 plus time of day in seconds, compared with the
+	/// stored "InGameTime"; the result is divided by 6, so it counts 6-second ticks, e.g. 600
+	/// seconds apart gives 100.
 	/// </summary>
 	public int TimeSinceOffline(){
 		int Seconds = System.DateTime.Now.Second;
 		int Minutes = System.DateTime.Now.Minute * 60;
 		int Hours = System.DateTime.Now.Hour * 60 * 60;
-		int Days = System.DateTime.Now.Day * 24 * 60* 60;
+		int Days = (System.DateTime.Now - new System.DateTime(2000, 1, 1)).Days * 24 * 60* 60;
 		int SysTime = (Seconds) + (Minutes) + (Hours) + (Days);
 		int InGameSysTime = PlayerPrefs.GetInt ("InGameTime");
 		int TimeDifference = SysTime - InGameSysTime;

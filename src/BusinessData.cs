@@ -129,6 +129,8 @@ public class BusinessData : MonoBehaviour {
 	public string GetBusinessEmployeeCode(string SearchBuninessName){	
 		for (int x = 0; x < 4; x++) {
 			if (AllBusinesses [x].BusinessName == SearchBuninessName) {
+				// Read again, as the employee may have changed since Start
+				AllBusinesses [x].CurrentEmployeeCode = PlayerPrefs.GetString (AllBusinesses [x].BusinessName);
 				return AllBusinesses [x].CurrentEmployeeCode;
 			}
 		}

@@ -184,10 +184,9 @@ public class BusinessStore : MonoBehaviour {
 						int BP2 = (System.DateTime.Now.Minute); //converts minutes to seconds!
 						// This is only the hour value. It is scaled to seconds in newBT below.
 						int BP3 = (System.DateTime.Now.Hour); //converts hours to seconds!
-						// The day of the month resets each month, so a timestamp near the 31st can
-						// exceed the one taken on the 1st. For example, day 3 at 10:05:07 gives 7
-						// + 300 + 36000 + 259200 = 295507.
-						int BP4 = (System.DateTime.Now.Day); //converts days to seconds!
+						// The days since 1 January 2000, so the count keeps rising across months.
+						// For example, 4 January 2000 (day 3) at 10:05:07 gives 7 + 300 + 36000 + 259200 = 295507.
+						int BP4 = (System.DateTime.Now - new System.DateTime(2000, 1, 1)).Days; //converts days to seconds!
 															 //adds up the seconds of the purchase time!
 						int newBT = BP1 + (BP2 * 60) + (BP3 * 60 * 60) + (BP4 * 24 * 60 * 60);
 						

@@ -61,8 +61,9 @@ public class CallBases : MonoBehaviour {
 		//var for the local Yaxis position setup..
 		float YaxisPos = 0.0f;
 
-		//instantiates the base pop-up!
-		BaseInst = Instantiate(CalledBaseForIE) as GameObject; //creates the basepopup!
+		//instantiates the base pop-up! Each call moves its own, so a second base called meanwhile
+		//doesn't take over the first one's.
+		GameObject BaseInst = Instantiate(CalledBaseForIE) as GameObject; //creates the basepopup!
 		//sets the parent of the base pop-up instance..
 		BaseInst.transform.SetParent(Canvas1.transform, false);
 		//Sets the origonal position of the base to the base position!

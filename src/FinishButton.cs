@@ -66,17 +66,16 @@ public class FinishButton : MonoBehaviour {
 		
 		// Evaluate the time remaining and consolidate into minutes to remove the seconds. Will return gems to finish.
 		int InstallSecond = DateTime.Now.Second;
-		// The time is counted as seconds since the start of the month using the day of the month.
-		// A build that began before the month rolled over gives a wrong elapsed value.
+		// The time is counted as seconds since 1 January 2000, so it keeps rising across months.
 		int InstallMinute = DateTime.Now.Minute * 60;
 		int InstallHour   = DateTime.Now.Hour * 60 * 60;
-		int InstallDay    = DateTime.Now.Day * 24 * 60 * 60;
+		int InstallDay    = (DateTime.Now - new DateTime(2000, 1, 1)).Days * 24 * 60 * 60;
 		int InstallSysTime   = InstallSecond + InstallMinute + InstallHour + InstallDay;
 		// This assumes the stored BuildTime value uses the same day-based seconds.
 		int TimeElapsed 	= InstallSysTime - PlayerPrefs.GetInt(BuildName);
 
-		// Remaining build time in seconds
-		TimeElapsed = (int)EBuildPosOnHome[PosOnHome] - TimeElapsed;
+		// Remaining build time in seconds; none is left once the build time has passed
+		TimeElapsed = Math.Max(0, (int)EBuildPosOnHome[PosOnHome] - TimeElapsed);
 
 		// check
 		Debug.Log ("SysTime: " + InstallSysTime + "   Building Time: " + PlayerPrefs.GetInt(BuildName) + "   time elaps: " + TimeElapsed);

@@ -100,16 +100,21 @@ public class HomeScript : MonoBehaviour {
     public GameObject NotificationPref;
     public GameObject NotificationInst;
     private int NotivicationOn;
+    IEnumerator PopNotificationRoutine;
 
     private int CheckingBuildTime;
 
     private int OverDraftClrState;
     AsyncOperation LoadingHangerOperation;
 
+    static GameObject KeptMusic;
+
     void Awake()
     {
         // Keeps the music object alive across scene loads, including the reload of "Home" when a
-        // construction finishes.
+        // construction finishes. The one an earlier load kept goes, so only one copy stays.
+        Destroy(KeptMusic);
+        KeptMusic = BackGroundMusic;
         DontDestroyOnLoad(BackGroundMusic);
     }
     
@@ -214,15 +219,15 @@ public class HomeScript : MonoBehaviour {
         if(NotivicationOn == 0)
         {
             NotivicationOn = 1;
-            StartCoroutine(PopNotification());
+            PopNotificationRoutine = PopNotification();
+            StartCoroutine(PopNotificationRoutine);
         }
     }
 
     /// <summary>
     /// Waits 2 s, then shows the net result in red ("Loss") or green ("Made"). The panel starts 100
     /// units below its anchor, rises 10 above, settles at the anchor, holds 6 s, then rises and
-    /// drops back below before being destroyed. When the net is zero nothing shows and
-    /// NotivicationOn stays 1, which blocks later calls.
+    /// drops back below before being destroyed. When the net is zero nothing shows.
     /// </summary>
     IEnumerator PopNotification()
     {
@@ -352,6 +357,8 @@ public class HomeScript : MonoBehaviour {
 
             Destroy(NotificationInst);
         }
+
+        NotivicationOn = 0;
     }
 
     public void ManuallyRemoveNotifier()
@@ -360,12 +367,12 @@ public class HomeScript : MonoBehaviour {
     }
 
     /// <summary>
-    /// Slides the current popup out and destroys it. StopCoroutine is given a new enumerator here,
-    /// not the running one. NotificationInst must exist, or the position reads throw.
+    /// Stops the running popup, then slides it out and destroys it. NotificationInst must exist, or
+    /// the position reads throw.
     /// </summary>
     IEnumerator ForceRemoveNotifier()
     {
-        StopCoroutine(PopNotification());
+        StopCoroutine(PopNotificationRoutine);
 
         while (NotificationInst.transform.localPosition.y < NotificationPos.transform.localPosition.y + 10)
         {
@@ -385,16 +392,15 @@ public class HomeScript : MonoBehaviour {
     }
 
     /// <summary>
-    /// Stores a seconds count made from day of month, hour, minute and second. For example, day 3
-    /// at 01:02:03 gives 3*86400+3723 = 262923. The count goes back to a smaller value when the
-    /// month rolls over.
+    /// Stores a seconds count made from the days since 1 January 2000, hour, minute and second. For
+    /// example, 4 January 2000 (day 3) at 01:02:03 gives 3*86400+3723 = 262923.
     /// </summary>
     IEnumerator UpdateIgTime()
     {
         igSec = System.DateTime.Now.Second;
         igMin = System.DateTime.Now.Minute * 60;
         igHr = System.DateTime.Now.Hour * 60 * 60;
-        igDay = System.DateTime.Now.Day * 24 * 60 * 60;
+        igDay = (System.DateTime.Now - new System.DateTime(2000, 1, 1)).Days * 24 * 60 * 60;
 
         igTime = igSec + igMin + igHr + igDay;
 
@@ -405,8 +411,8 @@ public class HomeScript : MonoBehaviour {
 
     /// <summary>
     /// Each run charges the whole current expense total. With enough cash it is taken from cash.
-    /// Otherwise, while overdraft is under 1000, the total is added to overdraft and cash is set to
-    /// 0. So overdraft can go past 1000 in a single step.
+    /// Otherwise, while overdraft is under 1000, the cash pays what it can, the rest is added to
+    /// overdraft and cash is set to 0. So overdraft can go past 1000 in a single step.
     /// </summary>
     IEnumerator SubtractExpenses()
     {
@@ -416,7 +422,7 @@ public class HomeScript : MonoBehaviour {
             }
             else if (PlayerPrefs.GetInt("OverDraft") < 1000)
             {
-                PlayerPrefs.SetInt("OverDraft", AddValue(PlayerPrefs.GetInt("OverDraft"), GlobalExpensesint));
+                PlayerPrefs.SetInt("OverDraft", AddValue(PlayerPrefs.GetInt("OverDraft"), GlobalExpensesint - PlayerPrefs.GetInt("PlayerCash")));
                 PlayerPrefs.SetInt("PlayerCash", 0);
             }
             else
@@ -528,7 +534,7 @@ public class HomeScript : MonoBehaviour {
             igSec = System.DateTime.Now.Second;
             igMin = System.DateTime.Now.Minute * 60;
             igHr = System.DateTime.Now.Hour * 60 * 60;
-            igDay = System.DateTime.Now.Day * 24 * 60 * 60;
+            igDay = (System.DateTime.Now - new System.DateTime(2000, 1, 1)).Days * 24 * 60 * 60;
 
             igTime = igSec + igMin + igHr + igDay;
 
@@ -550,9 +556,9 @@ public class HomeScript : MonoBehaviour {
         int SysSec = System.DateTime.Now.Second;
         int SysMin = System.DateTime.Now.Minute * 60;
         int SysHr = System.DateTime.Now.Hour * 60 * 60;
-        int SysDay = System.DateTime.Now.Day * 24 * 60 * 60;
+        int SysDay = (System.DateTime.Now - new System.DateTime(2000, 1, 1)).Days * 24 * 60 * 60;
 
-        // Uses the same day-of-month seconds scheme as UpdateIgTime, so stored build start times
+        // Uses the same days-since-2000 seconds scheme as UpdateIgTime, so stored build start times
         // must use this format.
         int SysTime = SysSec + SysMin + SysHr + SysDay;
 
@@ -571,7 +577,9 @@ public class HomeScript : MonoBehaviour {
                 }
                 else
                 {
-                    //Instantiate Building Poster
+                    //Instantiate Building Poster, in place of the one an earlier call made
+                    Destroy(BuildingPosterInst[BuildingNo]);
+                    Destroy(FinishInst[BuildingNo]);
                     BuildingPosterInst[BuildingNo] = Instantiate(BuildingPoster) as GameObject;
 
                     //Set Parent as Canvas
@@ -658,7 +666,7 @@ public class HomeScript : MonoBehaviour {
         int SysSec = System.DateTime.Now.Second;
         int SysMin = System.DateTime.Now.Minute * 60;
         int SysHr = System.DateTime.Now.Hour * 60 * 60;
-        int SysDay = System.DateTime.Now.Day * 24 * 60 * 60;
+        int SysDay = (System.DateTime.Now - new System.DateTime(2000, 1, 1)).Days * 24 * 60 * 60;
 
         int SysTime = SysSec + SysMin + SysHr + SysDay;
 
@@ -871,6 +879,8 @@ public class HomeScript : MonoBehaviour {
             if (PlayerPrefs.HasKey(BusinessName[x]))
             {
 
+                // Replaces the card an earlier call laid out in this slot.
+                Destroy(Business_Inst[BusinessNo]);
                 Business_Inst[BusinessNo] = Instantiate(Business_Prefab[x]) as GameObject;
                 Business_Inst[BusinessNo].transform.SetParent(Canvas.transform, false);
 

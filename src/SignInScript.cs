@@ -2,6 +2,7 @@ using System.Collections;
 using System.Collections.Generic;
 using System.Net.Sockets;
 using System.Net;
+using System.Threading.Tasks;
 using UnityEngine;
 using UnityEngine.SceneManagement;
 using UnityEngine.UI;
@@ -39,6 +40,7 @@ public class SignInScript : MonoBehaviour
     IEnumerator ConnectToServer()
     {
         int attempts = 0;
+        Task Connecting = Task.CompletedTask;
 
         yield return new WaitForSeconds(0);
 
@@ -49,11 +51,17 @@ public class SignInScript : MonoBehaviour
             {
                 attempts++;
                 Debug.Log("Connection attempt " + attempts);
-                ClientSocket.Connect(IPAddress.Parse(ServerAddress), PORT);
+                Connecting = ClientSocket.ConnectAsync(IPAddress.Parse(ServerAddress), PORT);
             }
             catch (SocketException)
             {
                 
+            }
+
+            // The game goes on while the attempt waits for the server's answer
+            while (!Connecting.IsCompleted)
+            {
+                yield return new WaitForSeconds(0);
             }
 
             yield return new WaitForSeconds(0);

@@ -189,8 +189,8 @@ public class TutorialScript : MonoBehaviour {
 	{
 		BusinessStorePressed = 1;
 		
-		//Set Player Prefs
-		if(PlayerPrefs.GetInt("Tutorial") != 12)
+		//Set Player Prefs, only at the first stage, so later stages keep their progress
+		if(PlayerPrefs.GetInt("Tutorial") == 0)
 		{
 			PlayerPrefs.SetInt("Tutorial", 1);
 		}
@@ -239,10 +239,8 @@ public class TutorialScript : MonoBehaviour {
 	IEnumerator PopYourCash()
 	{
 		yield return new WaitForSeconds(0.1f);
-		// Reuses the music source for the ping. Assigning the clip replaces whatever was playing
-		// on it.
-		BackgroundMusicSource.clip = PING;
-		BackgroundMusicSource.Play ();
+		// Plays the ping over the music, which goes on.
+		BackgroundMusicSource.PlayOneShot (PING);
 		float YaxisPos = 0;
 
 		//Setup Notification 08
@@ -317,8 +315,7 @@ public class TutorialScript : MonoBehaviour {
 		// The 6 second delay leaves the business running for a while before the player is asked to
 		// collect.
 		yield return new WaitForSeconds(6f);
-		BackgroundMusicSource.clip = PING;
-		BackgroundMusicSource.Play ();
+		BackgroundMusicSource.PlayOneShot (PING);
 		float YaxisPos = 0;
 
 		//Setup Notification 07
@@ -395,8 +392,7 @@ public class TutorialScript : MonoBehaviour {
 	IEnumerator PopStartBusiness()
 	{
 		yield return new WaitForSeconds(1f);
-		BackgroundMusicSource.clip = PING;
-		BackgroundMusicSource.Play ();
+		BackgroundMusicSource.PlayOneShot (PING);
 		float YaxisPos = 0;
 
 		//Setup Notification 06
@@ -438,8 +434,8 @@ public class TutorialScript : MonoBehaviour {
 		yield return new WaitForSeconds(0f);
 		
 		// Advances on any positive "LS Water" value, meaning the utility has been switched on.
-		// Zero or missing counts as off.
-		while (PlayerPrefs.GetInt("LS Water") <=  0) 
+		// Zero or missing counts as off. It also waits for the notification to be there.
+		while (PlayerPrefs.GetInt("LS Water") <=  0 || NotificationInst05 == null) 
 		{
 			yield return new WaitForSeconds(0f);
 		}		
@@ -465,8 +461,7 @@ public class TutorialScript : MonoBehaviour {
 	IEnumerator PopToggleUtility()
 	{
 		yield return new WaitForSeconds(1f);
-		BackgroundMusicSource.clip = PING;
-		BackgroundMusicSource.Play ();
+		BackgroundMusicSource.PlayOneShot (PING);
 		float YaxisPos = 0;
 
 		//Setup Notification 05
@@ -501,13 +496,14 @@ public class TutorialScript : MonoBehaviour {
 	IEnumerator RemovePurchaseGoods()
 	{
 		// Each flag latches at 1 once its supply is seen, so spending a supply later does not hold
-		// the step back. The count reaches 3 only when all three have been bought at least once.
+		// the step back. The count reaches 3 only when all three have been bought at least once,
+		// and the step ends once its notification is there.
 		int LSGodsState = 0;
 		int Lemon = 0;
 		int Cup = 0;
 		int Sugar = 0;
 
-		while(LSGodsState != 3)
+		while(LSGodsState != 3 || NotificationInst04 == null)
 		{
 			if (PlayerPrefs.GetInt ("Lemon") >= 1)
 			{
@@ -557,8 +553,7 @@ public class TutorialScript : MonoBehaviour {
 	IEnumerator PopPurchaseGoods()
 	{
 		yield return new WaitForSeconds(1f);
-		BackgroundMusicSource.clip = PING;
-		BackgroundMusicSource.Play ();
+		BackgroundMusicSource.PlayOneShot (PING);
 		float YaxisPos = 0;
 
 		//Setup Notification 04
@@ -602,10 +597,6 @@ public class TutorialScript : MonoBehaviour {
 	{
 		Debug.Log("Inside first while of RemovePop01");
 		
-				// The notification and stage update happen before any waiting, so stage 6 is
-				// stored as soon as this coroutine runs.
-				Destroy (NotificationInst03);
-		PlayerPrefs.SetInt("Tutorial", 6);
 		yield return new WaitForSeconds(0f);			
 
 		yield return new WaitForSeconds(1f);
@@ -637,7 +628,10 @@ public class TutorialScript : MonoBehaviour {
 			
 				Destroy (NotificationInst03);
 
+				// Stage 6 is stored once the building is finished, and the goods step follows.
 				PlayerPrefs.SetInt("Tutorial", 6);
+				StartCoroutine(PopPurchaseGoods());
+				StartCoroutine(RemovePurchaseGoods());
 			}
 			
 			yield return new WaitForSeconds(0f);			
@@ -648,8 +642,7 @@ public class TutorialScript : MonoBehaviour {
 	IEnumerator PopFinishBuilding()
 	{
 		yield return new WaitForSeconds(1f);
-		BackgroundMusicSource.clip = PING;
-		BackgroundMusicSource.Play ();
+		BackgroundMusicSource.PlayOneShot (PING);
 		float YaxisPos = 0;
 
 		//Setup Notification 03
@@ -716,8 +709,7 @@ public class TutorialScript : MonoBehaviour {
 	IEnumerator PopGotoHome()
 	{
 		yield return new WaitForSeconds(0.1f);
-		BackgroundMusicSource.clip = PING;
-		BackgroundMusicSource.Play ();
+		BackgroundMusicSource.PlayOneShot (PING);
 		float YaxisPos = 0;
 
 		//Setup Notification 02
@@ -828,8 +820,7 @@ public class TutorialScript : MonoBehaviour {
 	IEnumerator PopPurchaseBusiness()
 	{
 		yield return new WaitForSeconds(1f);
-		BackgroundMusicSource.clip = PING;
-		BackgroundMusicSource.Play ();
+		BackgroundMusicSource.PlayOneShot (PING);
 		float YaxisPos = 0;
 
 		//Setup Notification 01
@@ -900,13 +891,13 @@ public class TutorialScript : MonoBehaviour {
 			// Removed only once the business store has been pressed, which sets stage 1.
 			if (PlayerPrefs.GetInt("Tutorial") == 1) 
 			{
-				while (NotificationInst.transform.localPosition.y < NotificationPos.transform.localPosition.y - 10) 
+				while (NotificationInst.transform.localPosition.y > NotificationPos.transform.localPosition.y - 10) 
 				{
 					NotificationInst.transform.Translate(Vector2.down * 5);
 					yield return new WaitForSeconds(0f);
 				}		
 				
-				while (NotificationInst.transform.localPosition.y > NotificationPos.transform.localPosition.y + 100) 
+				while (NotificationInst.transform.localPosition.y < NotificationPos.transform.localPosition.y + 100) 
 				{
 					NotificationInst.transform.Translate(Vector2.up * 10);
 					yield return new WaitForSeconds(0f);
@@ -928,8 +919,7 @@ public class TutorialScript : MonoBehaviour {
 	{
 		// Matches the 2 second welcome fader so the first notification follows it.
 		yield return new WaitForSeconds(2f);
-		BackgroundMusicSource.clip = PING;
-		BackgroundMusicSource.Play ();
+		BackgroundMusicSource.PlayOneShot (PING);
 		float YaxisPos = 0;
 
 		//Setup Notification 00 

@@ -265,8 +265,13 @@ public static class Scenes
         return gameObject;
     }
 
-    // The background music: a root object, as DontDestroyOnLoad needs.
-    static GameObject Music() => Audio(Obj("BackGroundMusic"));
+    // The background music: a root object, as DontDestroyOnLoad needs, with its clip.
+    static GameObject Music()
+    {
+        GameObject music = Audio(Obj("BackGroundMusic"));
+        music.GetComponent<AudioSource>().clip = Clip("Music");
+        return music;
+    }
 
     static AudioClip Clip(string name) => new AudioClip { name = name };
 }

@@ -51,6 +51,8 @@ namespace UnityEngine
         public AudioClip clip;
 
         public void Play() => Engine.Sounds.Add(clip == null ? "(no clip)" : clip.name);
+
+        public void PlayOneShot(AudioClip clip) => Engine.Sounds.Add(clip.name);
     }
 }
 

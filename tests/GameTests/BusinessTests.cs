@@ -110,5 +110,13 @@ public class BusinessTests : GameTest
         PlayerPrefs.SetString("Barber Shop", "2");
         Play("scene Home");
         Assert.Equal("+ $230", Text("Revenue"));
+
+        // A stand bought here has no employee yet, so it doesn't run by itself.
+        SavedGame(100);
+        Play("scene Home", "click CallBases CallBase Business Store", "wait 1", "click BusinessStore PurchaseBusiness Lemonade Stand",
+            "click BusinessController PurchaseSimpleGood Lemon", "click BusinessController PurchaseSimpleGood Cup",
+            "click BusinessController PurchaseSimpleGood Sugar", "click BusinessController ToggleUtility LS Water", "wait 1");
+        Assert.Equal("NotRunning", State("Lemonade Stand Menu/Loader"));
+        Assert.Equal(1, Pref("Lemon"));
     }
 }

@@ -38,11 +38,11 @@ public abstract class GameTest
 
     protected static int Pref(string key) => PlayerPrefs.GetInt(key);
 
-    // The scripts' clock (seconds since the start of the month, by the real clock), some seconds back.
+    // The scripts' clock (seconds since 1 January 2000, by the real clock), some seconds back.
     protected static int SecondsAgo(int seconds)
     {
         DateTime now = DateTime.Now;
-        return now.Day * 86400 + now.Hour * 3600 + now.Minute * 60 + now.Second - seconds;
+        return (now - new DateTime(2000, 1, 1)).Days * 86400 + now.Hour * 3600 + now.Minute * 60 + now.Second - seconds;
     }
 
     // The player log (standard error) while the commands play.

@@ -8,8 +8,7 @@ public class StoreTests : GameTest
     [Fact]
     public void StoreShowsCashOwnedBusinessesAndLocksThenSlidesAway()
     {
-        PlayerPrefs.SetInt("PlayerCash", 350);
-        PlayerPrefs.SetString("Lemonade Stand", "None");
+        SavedGame(350, "Lemonade Stand");
         Play("scene Home", "click CallBases CallBase Business Store", "wait 1");
         Assert.Equal("$350", Text("Business Store(Clone)/Store Cash"));
         Assert.Equal("BusinessOwned", State("Business Store(Clone)/Lemonade Stand"));
@@ -20,6 +19,11 @@ public class StoreTests : GameTest
         Play("click BaseRemover RemoveBase Business Store(Clone)", "wait 2");
         Assert.Null(Find("Business Store(Clone)"));
         Assert.Equal(0, Engine.Live.Count(o => o.name == "Lock(Clone)"));
+
+        // A second base called while the first drops in: both land.
+        Play("click CallBases CallBase Business Store", "click CallBases CallBase Business Store", "wait 1");
+        Assert.All(Engine.Live.Where(o => o.name == "Business Store(Clone)"),
+            store => Assert.Equal(Find("Canvas/Base Pos").transform.localPosition.y, store.transform.localPosition.y));
     }
 
     [Fact]
@@ -59,6 +63,13 @@ public class StoreTests : GameTest
         Assert.Null(Find("Building Poster(Clone)"));
         Assert.Null(Find("Finish Button 1(Clone)"));
         Assert.NotNull(Find("Lemonade Stand(Clone)"));
+        Assert.Single(Engine.Live, o => o.name == "BackGroundMusic");
+
+        // A building begun 40 days ago, in another month, is finished.
+        PlayerPrefs.SetInt("Lemonade StandBuildTime", SecondsAgo(40 * 86400));
+        Play("scene Home");
+        Assert.False(PlayerPrefs.HasKey("Lemonade StandBuildTime"));
+        Assert.Null(Find("Building Poster(Clone)"));
     }
 
     [Fact]
@@ -77,6 +88,15 @@ public class StoreTests : GameTest
         Assert.Equal(7, Pref("PlayerGems"));
         Assert.False(PlayerPrefs.HasKey("Lemonade StandBuildTime"));
         Assert.Null(Find("Building Poster(Clone)"));
+
+        // At tutorial stage 2 the poster stays up; once the build time has passed, finishing
+        // costs the one gem of no time left.
+        PlayerPrefs.SetInt("Tutorial", 2);
+        PlayerPrefs.SetInt("Lemonade StandBuildTime", SecondsAgo(0));
+        Play("scene Home");
+        PlayerPrefs.SetInt("Lemonade StandBuildTime", SecondsAgo(400));
+        Play("click FinishButton FinishBuildingWithGems 0");
+        Assert.Equal(6, Pref("PlayerGems"));
     }
 
     [Fact]

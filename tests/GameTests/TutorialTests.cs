@@ -12,6 +12,9 @@ public class TutorialTests : GameTest
         Play("wait 3");
         Assert.Null(Find("Welcome(Clone)"));
         Assert.NotNull(Find("Go To The Store(Clone)"));
+        // The ping plays over the music, which goes on.
+        Assert.Contains("Ping", Engine.Sounds);
+        Assert.Equal("Music", Find("Game").GetComponent<TutorialScript>().BackgroundMusicSource.clip.name);
 
         Play("click TutorialScript BusinessesDetectForTut", "click CallBases CallBase Business Store", "wait 2");
         Assert.Equal(1, Pref("Tutorial"));
@@ -22,11 +25,11 @@ public class TutorialTests : GameTest
         Assert.NotNull(Find("Go Home(Clone)"));
 
         Play("click BaseRemover RemoveBase Business Store(Clone)", "wait 2");
-        Assert.Equal(6, Pref("Tutorial"));
+        Assert.Equal(4, Pref("Tutorial"));
         Assert.Null(Find("Go Home(Clone)"));
         Assert.NotNull(Find("Finish The Building(Clone)"));
 
-        Play("click FinishButton FinishBuildingWithGems 0", "wait 2");
+        Play("click FinishButton FinishBuildingWithGems 0", "wait 4");
         Assert.Equal(7, Pref("PlayerGems"));
         Assert.NotNull(Find("Buy Goods(Clone)"));
 
@@ -53,7 +56,20 @@ public class TutorialTests : GameTest
     }
 
     [Fact]
-    public void ClosingTheStoreAtStageOneRestartsTheTutorial()
+    public void GoodsAndWaterGotBeforeTheirStepsLetTheTutorialGoOn()
+    {
+        SavedGame(100, "Lemonade Stand");
+        PlayerPrefs.SetInt("Tutorial", 6);
+        foreach (string supply in new[] { "Lemon", "Cup", "Sugar", "LS Water" })
+            PlayerPrefs.SetInt(supply, 1);
+        Play("scene Home", "wait 8");
+        Assert.Equal(8, Pref("Tutorial"));
+        Assert.NotNull(Find("Start The Business(Clone)"));
+        Assert.Empty(Engine.Exceptions);
+    }
+
+    [Fact]
+    public void OnlyTheStoreAtStageOneRestartsTheTutorial()
     {
         Play("scene Home", "wait 3", "click TutorialScript BusinessesDetectForTut", "click CallBases CallBase Business Store", "wait 2",
             "click BaseRemover RemoveBase Business Store(Clone)", "wait 1");
@@ -64,5 +80,11 @@ public class TutorialTests : GameTest
 
         Play("wait 3");
         Assert.NotNull(Find("Go To The Store(Clone)"));
+
+        // Opening the store at a later stage keeps it.
+        SavedGame(100, "Lemonade Stand");
+        PlayerPrefs.SetInt("Tutorial", 6);
+        Play("scene Home", "click TutorialScript BusinessesDetectForTut");
+        Assert.Equal(6, Pref("Tutorial"));
     }
 }
