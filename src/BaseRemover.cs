@@ -97,7 +97,7 @@ public class BaseRemover : MonoBehaviour {
 	IEnumerator LoadScene(string SceneName)
 	{
 		//instantiate the localy saved loader cover while the scene async loads!
-		LoaderCoverInst = Instantiate(LoaderCoverPref) as GameObject;
+		LoaderCoverInst = Instantiate(LoaderCoverPref);
 		//sets the parent of the room for the loader cover instance..
 		LoaderCoverInst.transform.SetParent(Canvas1.transform, false);
 

@@ -89,13 +89,13 @@ public class BusinessStore : MonoBehaviour {
 			if (PlayerPrefs.GetInt("PlayerCash") < CostOfBusinessAtStore[i])
 			{
 				//instantiate the localy saved lock then sets the position!
-				BusinessLockedInst = Instantiate(BusinessLockedPref) as GameObject;
+				BusinessLockedInst = Instantiate(BusinessLockedPref);
 				//sets the parent of the room for the buildinglock instance..
 				BusinessLockedInst.transform.SetParent(Canvas1.transform, false);
 				//sets the purchase locks localposition to the roombuildbutton localpos!
 				BusinessLockedInst.transform.localPosition = BusinessPos[i].transform.localPosition;
-				((Transform)BusinessLockedInst.GetComponent<RectTransform>()).localPosition
-				= ((Transform)BusinessPos[i].GetComponent<RectTransform>()).localPosition;
+				BusinessLockedInst.GetComponent<RectTransform>().localPosition
+				= BusinessPos[i].GetComponent<RectTransform>().localPosition;
 			}
 			// 0 * deltaTime is always 0, so this only yields to the next frame between locks.
 			yield return new WaitForSeconds(0 * Time.deltaTime);
@@ -245,7 +245,7 @@ public class BusinessStore : MonoBehaviour {
 	IEnumerator LoadScene(string SceneName)
 	{
 		//instantiate the localy saved loader cover while the scene async loads!
-		LoaderCoverInst = Instantiate(LoaderCoverPref) as GameObject;
+		LoaderCoverInst = Instantiate(LoaderCoverPref);
 		//sets the parent of the room for the loader cover instance..
 		LoaderCoverInst.transform.SetParent(Canvas1.transform, false);
 

@@ -63,13 +63,13 @@ public class CallBases : MonoBehaviour {
 
 		//instantiates the base pop-up! Each call moves its own, so a second base called meanwhile
 		//doesn't take over the first one's.
-		GameObject BaseInst = Instantiate(CalledBaseForIE) as GameObject; //creates the basepopup!
+		GameObject BaseInst = Instantiate(CalledBaseForIE); //creates the basepopup!
 		//sets the parent of the base pop-up instance..
 		BaseInst.transform.SetParent(Canvas1.transform, false);
 		//Sets the origonal position of the base to the base position!
 		BaseInst.transform.localPosition = BasePos.transform.localPosition;
-		((Transform)BaseInst.GetComponent<RectTransform>()).localPosition
-		= ((Transform)BasePos.GetComponent<RectTransform>()).localPosition;
+		BaseInst.GetComponent<RectTransform>().localPosition
+		= BasePos.GetComponent<RectTransform>().localPosition;
 
 		//gets local y axis of the the pop-up gameobject..
 		YaxisPos = BaseInst.transform.localPosition.y;

@@ -82,7 +82,7 @@ public class EmploymentScript : MonoBehaviour {
 		StartCoroutine (PrepNewList ());
 
 		// Employee indicator, I put this here so that if/when i go back from the interview room to the list of employees, the indicator does not disappear.
-		EmployeeIndicatorInst = (GameObject)Instantiate(EmployeeIndicatorPref); // This is the indicator that shows which employee is selected
+		EmployeeIndicatorInst = Instantiate(EmployeeIndicatorPref); // This is the indicator that shows which employee is selected
 			
 		// Read the player prefs on run
 		if (PlayerPrefs.HasKey ("Wage"))
@@ -533,7 +533,7 @@ public class EmploymentScript : MonoBehaviour {
 				// This with validate if this this index is not empty to prevent errors from occurring
 				if (POS_Employees [Employees_POS_Index] != null)
 				{
-					Loc_Employees_Inst [Employees_POS_Index] = (GameObject)Instantiate (POS_Employees [Employees_POS_Index]);
+					Loc_Employees_Inst [Employees_POS_Index] = Instantiate (POS_Employees [Employees_POS_Index]);
 					Loc_Employees_Inst [Employees_POS_Index].transform.SetParent (Content1.transform, false);
 					// Set transforms 
 					Loc_Employees_Inst [Employees_POS_Index].transform.localPosition = EmployeePos [Employees_POS_Index].transform.localPosition;
@@ -547,7 +547,7 @@ public class EmploymentScript : MonoBehaviour {
 				// This with validate if this this index is not empty to prevent errors from occurring
 				if (Arima_Employees [Employees_POS_Index] != null)
 				{
-				Loc_Employees_Inst [Employees_POS_Index] = (GameObject)Instantiate (Arima_Employees [Employees_POS_Index]);
+				Loc_Employees_Inst [Employees_POS_Index] = Instantiate (Arima_Employees [Employees_POS_Index]);
 				Loc_Employees_Inst [Employees_POS_Index].transform.SetParent (Content1.transform, false);
 				// Set transforms 
 				Loc_Employees_Inst [Employees_POS_Index].transform.localPosition = EmployeePos [Employees_POS_Index].transform.localPosition;
@@ -568,7 +568,7 @@ public class EmploymentScript : MonoBehaviour {
 		// animates the object into existance
 		if (EmployeeListLoaderInst == null) 
 		{
-		EmployeeListLoaderInst = (GameObject)Instantiate(EmployeeListLoaderPref);
+		EmployeeListLoaderInst = Instantiate(EmployeeListLoaderPref);
 		EmployeeListLoaderInst.transform.SetParent (Canvas1.transform, false);
 		EmployeeListLoaderInst.transform.localPosition = EmployeeListBase.transform.localPosition;
 		EmployeeListLoaderInst.GetComponent<RectTransform> ().localPosition = EmployeeListBase.GetComponent<RectTransform> ().localPosition;
@@ -600,7 +600,7 @@ public class EmploymentScript : MonoBehaviour {
 				if (POS_Employees [Employees_POS_Index] != null)
 				{
 					// Here we create the new objects
-					Loc_Employees_Inst [Employees_POS_Index] = (GameObject)Instantiate (POS_Employees [Employees_POS_Index]);
+					Loc_Employees_Inst [Employees_POS_Index] = Instantiate (POS_Employees [Employees_POS_Index]);
 					Loc_Employees_Inst [Employees_POS_Index].transform.SetParent (Content1.transform, false);
 					// Set transforms 
 					Loc_Employees_Inst [Employees_POS_Index].transform.localPosition = EmployeePos [Employees_POS_Index].transform.localPosition;
@@ -622,7 +622,7 @@ public class EmploymentScript : MonoBehaviour {
 				if (Arima_Employees [Employees_POS_Index] != null)
 				{
 					// Here we create the new objects
-					Loc_Employees_Inst [Employees_POS_Index] = (GameObject)Instantiate (Arima_Employees [Employees_POS_Index]);
+					Loc_Employees_Inst [Employees_POS_Index] = Instantiate (Arima_Employees [Employees_POS_Index]);
 					Loc_Employees_Inst [Employees_POS_Index].transform.SetParent (Content1.transform, false);
 					// Set transforms 
 					Loc_Employees_Inst [Employees_POS_Index].transform.localPosition = EmployeePos [Employees_POS_Index].transform.localPosition;
@@ -644,7 +644,7 @@ public class EmploymentScript : MonoBehaviour {
 				if (Sando_Employees [Employees_POS_Index] != null)
 				{
 					// Here we create the new objects
-					Loc_Employees_Inst [Employees_POS_Index] = (GameObject)Instantiate (Sando_Employees [Employees_POS_Index]);
+					Loc_Employees_Inst [Employees_POS_Index] = Instantiate (Sando_Employees [Employees_POS_Index]);
 					Loc_Employees_Inst [Employees_POS_Index].transform.SetParent (Content1.transform, false);
 					// Set transforms 
 					Loc_Employees_Inst [Employees_POS_Index].transform.localPosition = EmployeePos [Employees_POS_Index].transform.localPosition;
@@ -680,7 +680,7 @@ public class EmploymentScript : MonoBehaviour {
 	IEnumerator LoadScene(string SceneName)
 	{
 		// spawn object
-		LoaderCoverInst = (GameObject)Instantiate (LoaderCoverPref);
+		LoaderCoverInst = Instantiate (LoaderCoverPref);
 		LoaderCoverInst.transform.SetParent (Canvas1.transform, false);
 		yield return new WaitForSeconds (0.0f);
 		// The cover stays on screen until the new scene replaces this one.

@@ -75,13 +75,13 @@ public class FinishButton : MonoBehaviour {
 		int TimeElapsed 	= InstallSysTime - PlayerPrefs.GetInt(BuildName);
 
 		// Remaining build time in seconds; none is left once the build time has passed
-		TimeElapsed = Math.Max(0, (int)EBuildPosOnHome[PosOnHome] - TimeElapsed);
+		TimeElapsed = Math.Max(0, EBuildPosOnHome[PosOnHome] - TimeElapsed);
 
 		// check
 		Debug.Log ("SysTime: " + InstallSysTime + "   Building Time: " + PlayerPrefs.GetInt(BuildName) + "   time elaps: " + TimeElapsed);
 		
 		// The build time remaining in minutes, calculated for in minutes.
-		int TimeInMin = ((int)TimeElapsed / 60) + 1;
+		int TimeInMin = (TimeElapsed / 60) + 1;
 		
 		// Does the player have enough gems?
 		if (PlayerPrefs.GetInt ("PlayerGems") >= TimeInMin)

@@ -238,7 +238,7 @@ public class HomeScript : MonoBehaviour {
 
         if(PlayerPrefs.GetInt("NetProfitSinceOff") < 0)
         {
-            NotificationInst = Instantiate(NotificationPref) as GameObject;
+            NotificationInst = Instantiate(NotificationPref);
 
             NotificationInst.transform.SetParent(Canvas1.transform, false);
 
@@ -301,7 +301,7 @@ public class HomeScript : MonoBehaviour {
 
         if (PlayerPrefs.GetInt("NetProfitSinceOff") > 0)
         {
-            NotificationInst = Instantiate(NotificationPref) as GameObject;
+            NotificationInst = Instantiate(NotificationPref);
 
             NotificationInst.transform.SetParent(Canvas1.transform, false);
 
@@ -580,7 +580,7 @@ public class HomeScript : MonoBehaviour {
                     //Instantiate Building Poster, in place of the one an earlier call made
                     Destroy(BuildingPosterInst[BuildingNo]);
                     Destroy(FinishInst[BuildingNo]);
-                    BuildingPosterInst[BuildingNo] = Instantiate(BuildingPoster) as GameObject;
+                    BuildingPosterInst[BuildingNo] = Instantiate(BuildingPoster);
 
                     //Set Parent as Canvas
                     BuildingPosterInst[BuildingNo].transform.SetParent(Canvas.transform, false);
@@ -603,7 +603,7 @@ public class HomeScript : MonoBehaviour {
                     
 
                     //Instantiating FinishButton
-                    FinishInst[BuildingNo] = Instantiate(FinishPrefab[BuildingNo]) as GameObject;
+                    FinishInst[BuildingNo] = Instantiate(FinishPrefab[BuildingNo]);
 
                     //Setting FinishButton to Canvas
                     FinishInst[BuildingNo].transform.SetParent(Canvas.transform, false);
@@ -881,7 +881,7 @@ public class HomeScript : MonoBehaviour {
 
                 // Replaces the card an earlier call laid out in this slot.
                 Destroy(Business_Inst[BusinessNo]);
-                Business_Inst[BusinessNo] = Instantiate(Business_Prefab[x]) as GameObject;
+                Business_Inst[BusinessNo] = Instantiate(Business_Prefab[x]);
                 Business_Inst[BusinessNo].transform.SetParent(Canvas.transform, false);
 
                 Business_Inst[BusinessNo].transform.localPosition = BusinessPos[BusinessNo].transform.localPosition;
@@ -917,7 +917,7 @@ public class HomeScript : MonoBehaviour {
     /// </summary>
     IEnumerator LoadScene(string SceneName)
     {
-        LoaderCoverInst = Instantiate(LoaderCoverPref) as GameObject;
+        LoaderCoverInst = Instantiate(LoaderCoverPref);
         LoaderCoverInst.transform.SetParent(Canvas1.transform, false);
 
         yield return new WaitForSeconds(0);

@@ -9,7 +9,7 @@ public class Spawner : MonoBehaviour
     
     void Start ()
     {
-        instObj = Instantiate(Block) as GameObject;
+        instObj = Instantiate(Block);
         instObj.transform.parent = Canvas.transform;
         instObj.transform.localPosition = new Vector3(0 ,0 ,0);
     }

@@ -40,7 +40,7 @@ public class Splash : MonoBehaviour {
 
     IEnumerator StartSplash () {
         yield return new WaitForSeconds(0f);
-        AndroidSplashInst = Instantiate(AndroidSplashPref) as GameObject;
+        AndroidSplashInst = Instantiate(AndroidSplashPref);
         // Passing false keeps the prefab's local layout, so the splash sizes to the canvas rather
         // than keeping its world position.
         AndroidSplashInst.transform.SetParent(Canvas1.transform, false);
