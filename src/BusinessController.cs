@@ -165,10 +165,10 @@ public class BusinessController : MonoBehaviour {
 		int Minutes = System.DateTime.Now.Minute * 60;
 		int Hours = System.DateTime.Now.Hour * 60 * 60;
 		int Days = (System.DateTime.Now - new System.DateTime(2000, 1, 1)).Days * 24 * 60* 60;
-		int SysTime = (Seconds) + (Minutes) + (Hours) + (Days);
+		int SysTime = Seconds + Minutes + Hours + Days;
 		int InGameSysTime = PlayerPrefs.GetInt ("InGameTime");
 		int TimeDifference = SysTime - InGameSysTime;
-		Debug.Log ("InGameTime: " + (InGameSysTime) + "SysTime: " + SysTime);
+		Debug.Log ("InGameTime: " + InGameSysTime + "SysTime: " + SysTime);
 		TimeDifference /= 6;
 
 		return TimeDifference;
@@ -289,8 +289,6 @@ public class BusinessController : MonoBehaviour {
 				// Which goods a business needs is given by which child objects named after goods
 				// exist under it.
 				if (BusinessInst [BusinessPosNo].transform.Find (SimpleGoodsNames [i]) != null) {
-					//Finds the goods that each business uses/sells
-					GameObject GoodsBubble = BusinessInst [BusinessPosNo].transform.Find (SimpleGoodsNames [i]).gameObject;
 					if (PlayerPrefs.GetInt (SimpleGoodsNames [i]) > 0) {
 					} else {
 						Goods = 0;
@@ -305,7 +303,6 @@ public class BusinessController : MonoBehaviour {
 		if (Goods == 1) {
 			for (int i = 0; i < SimpleUtilityNames.Length; i++) {
 						if (BusinessInst [BusinessPosNo].transform.Find (SimpleUtilityNames [i]) != null) {
-							GameObject UtilityBubble = BusinessInst [BusinessPosNo].transform.Find (SimpleUtilityNames [i]).gameObject;
 							if (PlayerPrefs.GetInt (SimpleUtilityNames [i]) > 0) {
 							} else {
 								Status = 0;
@@ -329,8 +326,6 @@ public class BusinessController : MonoBehaviour {
 				} else {}
 				for (int i = 0; i < SimpleGoodsNames.Length; i++) {
 					if (BusinessInst [BusinessPosNo].transform.Find (SimpleGoodsNames [i]) != null) {
-						//Finds the goods that each business uses/sells
-						GameObject GoodsBubble = BusinessInst [BusinessPosNo].transform.Find (SimpleGoodsNames [i]).gameObject;
 						// One of each required good is used per start.
 						PlayerPrefs.SetInt (SimpleGoodsNames [i], AddValue(PlayerPrefs.GetInt (SimpleGoodsNames [i]),-1) );
 					} else {
@@ -338,8 +333,6 @@ public class BusinessController : MonoBehaviour {
 				}
 				for (int i = 0; i < SimpleGoodsNames.Length; i++) {
 					if (BusinessInst [BusinessPosNo].transform.Find (SimpleGoodsNames [i]) != null) {
-						//Finds the goods that each business uses/sells
-						GameObject GoodsBubble = BusinessInst [BusinessPosNo].transform.Find (SimpleGoodsNames [i]).gameObject;
 						if (PlayerPrefs.GetInt (SimpleGoodsNames [i]) > 0) {
 						} else {
 							Goods = 0;
@@ -383,9 +376,7 @@ public class BusinessController : MonoBehaviour {
 	/// Plain int addition; overflow wraps as usual for unchecked C#.
 	/// </summary>
 	int AddValue(int Variable, int ValueToAdd) {
-		int NewValue = Variable;
-		NewValue += ValueToAdd;
-		return NewValue;
+		return Variable + ValueToAdd;
 	}
 	void UpdateBusinessProfitAmount(int BusinessPosNo){
 		// 999 is a marker for all businesses, not a position.

@@ -235,9 +235,6 @@ public class BusinessData : MonoBehaviour {
 	}
 
 	int AddValue(int Variable, int ValueToAdd){
-		int Final = Variable;
-		Final = Final + ValueToAdd;
-		Variable = Final;
-		return Final;
+		return Variable + ValueToAdd;
 	}
 }

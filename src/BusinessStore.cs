@@ -131,14 +131,8 @@ public class BusinessStore : MonoBehaviour {
 	//the add to variable script for unity!
 	int AddValue(int Variable, int ValueToAdd)
 	{
-		//creates a new int..
-		int newVar = Variable;
-		//adds the new variable to the value of the added amount from the external source we are using!
-		newVar += ValueToAdd;
-		//updates the variable to the new calculation!
-		Variable = newVar;
-		//returns the new calculation to unity..
-		return newVar;
+		//returns the variable with the added amount..
+		return Variable + ValueToAdd;
 	}
 
 	//button for the building purchaser code!

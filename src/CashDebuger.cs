@@ -20,10 +20,7 @@ public class CashDebuger : MonoBehaviour {
 	int AddValue(int Variable, int ValueToAdd) 
 	{
 		// Plain int addition with no overflow check.
-		int Inc = (int)Variable;
-		Inc += ValueToAdd;
-		Variable = Inc;
-		return Inc;
+		return Variable + ValueToAdd;
 	}
 
 	// Functions

@@ -79,10 +79,7 @@ public class DiamondsScript : MonoBehaviour {
 	}
 
 	int AddValue(int Variable, int ValueToAdd){
-		int Final = Variable;
-		Final = Final + ValueToAdd;
-		Variable = Final;
-		return Final;
+		return Variable + ValueToAdd;
 	} 
 
 	public void ConvertDiamonds(int ConvertCost){

@@ -664,10 +664,7 @@ public class EmploymentScript : MonoBehaviour {
 	int AddValue(int Variable, int ValueToAdd) 
 	{
 		Debug.Log("XX" + Variable);
-		int Inc = (int)Variable;
-		Inc += ValueToAdd;
-		Variable = Inc;
-		return Inc;
+		return Variable + ValueToAdd;
 	}// End- int AddValue(int, int)
 	
 	// Scene Loader

@@ -106,9 +106,6 @@ public class FinishButton : MonoBehaviour {
 		Debug.Log("XX" + Variable);
 		
 		// Add them up
-		int Inc = (int)Variable;
-		Inc += ValueToAdd;
-		Variable = Inc;
-		return Inc;
+		return Variable + ValueToAdd;
 	}// End - int AddValue(int, int)
 }// End - FinishButton.cs/MonoBehavoiur

@@ -945,9 +945,7 @@ public class HomeScript : MonoBehaviour {
             {
                 if (SimpleGoodsCost[x] < PlayerPrefs.GetInt("PlayerCash"))
                 {
-                    int SimpleGoodValue = PlayerPrefs.GetInt(SimpleGoodsNames[x]);
-                    SimpleGoodValue += 1;
-                    PlayerPrefs.SetInt(SimpleGoodsNames[x], SimpleGoodValue);
+                    PlayerPrefs.SetInt(SimpleGoodsNames[x], AddValue(PlayerPrefs.GetInt(SimpleGoodsNames[x]), 1));
                     PlayerPrefs.SetInt("PlayerCash", AddValue(PlayerPrefs.GetInt("PlayerCash"), -SimpleGoodsCost[x]));
                 }
             }
@@ -955,13 +953,10 @@ public class HomeScript : MonoBehaviour {
     }
 
     /// <summary>
-    /// Returns the sum. Assigning to the parameter has no effect for the caller.
+    /// Returns the sum.
     /// </summary>
     private int AddValue(int Variable, int ValueToAdd)
     {
-        int Val = Variable;
-        Val += ValueToAdd;
-        Variable = Val;
-        return Val;   
+        return Variable + ValueToAdd;
     }
 }

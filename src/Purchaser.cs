@@ -212,9 +212,6 @@ public class Purchaser: MonoBehaviour, IStoreListener
 	}
 
 	int AddValue(int Variable, int ValueToAdd){
-		int Final = Variable;
-		Final = Final + ValueToAdd;
-		Variable = Final;
-		return Final;
+		return Variable + ValueToAdd;
 	} 
 }

@@ -517,7 +517,7 @@ public class TutorialScript : MonoBehaviour {
 			{
 				Sugar = 1;
 			}
-			LSGodsState = (Lemon + Cup) + (Sugar );
+			LSGodsState = Lemon + Cup + Sugar;
 			
 			
 			yield return new WaitForSeconds(0f);
