@@ -16,8 +16,8 @@ public class BaseRemover : MonoBehaviour {
 	//..BasePos gameobject..
 	public GameObject BasePos;
 
-	//..AsyncOperation to load loading hangar..
-	AsyncOperation LoadingHangerOperation;
+	//..AsyncOperation to load the scene..
+	AsyncOperation LoadingSceneOperation;
 
 	// Use this for initialization
 	void Start () {
@@ -104,11 +104,11 @@ public class BaseRemover : MonoBehaviour {
 		//waits for the next frame..
 		yield return new WaitForSeconds(0);
 
-		//creates an operation for loading the loading hangar!
-		LoadingHangerOperation = SceneManager.LoadSceneAsync(SceneName);
+		//creates an operation for loading the scene!
+		LoadingSceneOperation = SceneManager.LoadSceneAsync(SceneName);
 
 		// Wait until the asynchronous scene fully loads..
-		while (!LoadingHangerOperation.isDone)
+		while (!LoadingSceneOperation.isDone)
 		{
 			// The coroutine ends when the old scene unloads, so this loop only holds the frame
 			// until Unity switches scenes.

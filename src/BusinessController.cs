@@ -47,7 +47,7 @@ public class BusinessController : MonoBehaviour {
 	private int Expensesint;
 	private int Revenueint;
 
-	private AsyncOperation LoadingHangerOperation;
+	private AsyncOperation LoadingSceneOperation;
 	// Use this for initialization
 	void Start () {
 		// Reset before the offline coroutines run so the stored net covers only the time since the
@@ -365,9 +365,9 @@ public class BusinessController : MonoBehaviour {
 	void UpdateLoaderObject(){
 		for (int x = 0; x < BusinessInst.Length; x++) {
 			if (BusinessInst [x].transform.Find ("Loader") != null) {
-				GameObject GoodsBubble = BusinessInst [x].transform.Find ("Loader").gameObject;
+				GameObject Loader = BusinessInst [x].transform.Find ("Loader").gameObject;
 
-				GoodsBubble.GetComponent <Animator> ().Play ("NotRunning");
+				Loader.GetComponent <Animator> ().Play ("NotRunning");
 			} else {
 			}
 		}
@@ -446,9 +446,9 @@ public class BusinessController : MonoBehaviour {
 		LoaderCoverInst = Instantiate (LoaderCoverPref);
 		LoaderCoverInst.transform.SetParent (Canvas1.transform,false);
 		yield return new WaitForSeconds(0f);
-		LoadingHangerOperation = SceneManager.LoadSceneAsync (SceneName);
+		LoadingSceneOperation = SceneManager.LoadSceneAsync (SceneName);
 		// Waits a frame at a time until the new scene finishes loading.
-		while(!LoadingHangerOperation.isDone){
+		while(!LoadingSceneOperation.isDone){
 			yield return 0;
 		}
 	}

@@ -49,8 +49,8 @@ public class BusinessStore : MonoBehaviour {
 	//..the initiantiable source for the button audio source..
 	public AudioSource ButtonMusicSource;
 
-	//..AsyncOperation to load loading hangar..
-	AsyncOperation LoadingHangerOperation;
+	//..AsyncOperation to load the scene..
+	AsyncOperation LoadingSceneOperation;
 
 	//button functions
 	private void BusinessInfo()
@@ -172,17 +172,14 @@ public class BusinessStore : MonoBehaviour {
 						UpdateCash();
 
 						//gets the purchase time in seconds..
-						int BP1 = System.DateTime.Now.Second; //gets the current second!
-						// Unlike the comment says, this is only the minute value. It is scaled to
-						// seconds in newBT below.
-						int BP2 = (System.DateTime.Now.Minute); //converts minutes to seconds!
-						// This is only the hour value. It is scaled to seconds in newBT below.
-						int BP3 = (System.DateTime.Now.Hour); //converts hours to seconds!
+						int PurchaseSecond = System.DateTime.Now.Second; //gets the current second!
+						int PurchaseMinute = System.DateTime.Now.Minute; //gets the current minute!
+						int PurchaseHour = System.DateTime.Now.Hour; //gets the current hour!
 						// The days since 1 January 2000, so the count keeps rising across months.
 						// For example, 4 January 2000 (day 3) at 10:05:07 gives 7 + 300 + 36000 + 259200 = 295507.
-						int BP4 = (System.DateTime.Now - new System.DateTime(2000, 1, 1)).Days; //converts days to seconds!
-															 //adds up the seconds of the purchase time!
-						int newBT = BP1 + (BP2 * 60) + (BP3 * 60 * 60) + (BP4 * 24 * 60 * 60);
+						int PurchaseDay = (System.DateTime.Now - new System.DateTime(2000, 1, 1)).Days; //gets the days since 2000!
+						//adds up the seconds of the purchase time!
+						int PurchaseTime = PurchaseSecond + (PurchaseMinute * 60) + (PurchaseHour * 60 * 60) + (PurchaseDay * 24 * 60 * 60);
 						
 						//counts the businesses the player owns..
 						for (int i = 0; i < BusinessesAtStore.Length; i++)
@@ -197,7 +194,7 @@ public class BusinessStore : MonoBehaviour {
 						}
 
 						//updates the currently buildings build time left!
-						PlayerPrefs.SetInt(BusinessName + "BuildTime", newBT);
+						PlayerPrefs.SetInt(BusinessName + "BuildTime", PurchaseTime);
 
 						//refreshes the update home to see the building, sets my saved data to 0..
 						PlayerPrefs.SetInt("HomeUpdateDue", 0);
@@ -246,11 +243,11 @@ public class BusinessStore : MonoBehaviour {
 		//waits for the next frame..
 		yield return new WaitForSeconds(0);
 
-		//creates an operation for loading the loading hangar!
-		LoadingHangerOperation = SceneManager.LoadSceneAsync(SceneName);
+		//creates an operation for loading the scene!
+		LoadingSceneOperation = SceneManager.LoadSceneAsync(SceneName);
 
 		// Wait until the asynchronous scene fully loads..
-		while (!LoadingHangerOperation.isDone)
+		while (!LoadingSceneOperation.isDone)
 		{
 			// Yields a frame each loop. Control never returns after the new scene replaces this
 			// one.

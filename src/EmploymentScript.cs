@@ -53,7 +53,7 @@ public class EmploymentScript : MonoBehaviour {
 	private int HirePass = 1;
 	private int[] BenefitSDefaultCosts = new int[]	{200, 200, 200, 200};
 	private string[] AllBusinessNames = new string[] {"Lemonade Stand", "Hot Dog Cart", "Barber Shop", "Taxi Association", "PC Repair Shop", "Tire Shop"};
-	AsyncOperation LoadingHangerOperation;
+	AsyncOperation LoadingSceneOperation;
 
 
 	// Built-In Functions
@@ -681,8 +681,8 @@ public class EmploymentScript : MonoBehaviour {
 		LoaderCoverInst.transform.SetParent (Canvas1.transform, false);
 		yield return new WaitForSeconds (0.0f);
 		// The cover stays on screen until the new scene replaces this one.
-		LoadingHangerOperation = SceneManager.LoadSceneAsync (SceneName);
-		while (!LoadingHangerOperation.isDone) {
+		LoadingSceneOperation = SceneManager.LoadSceneAsync (SceneName);
+		while (!LoadingSceneOperation.isDone) {
 			yield return 0;
 		}
 	} // End IEnumerator LoadScene(string)

@@ -38,21 +38,20 @@ public class FinishButton : MonoBehaviour {
 	public void FinishBuildingWithGems(int PosOnHome)
 	{
 		// Identify which buildings are on the Home screen list and in what position.
-		string[] NOBUILDS 			= new string[]{"",""  ,""   ,""    ,""  ,""   }; //Array for the Names
-		// Despite its name, this array holds build durations in seconds, lined up with NOBUILDS.
-		int[] 	 EBuildPosOnHome	= new int[]{0 ,0   ,0    ,0     ,0   ,0    }; //Array for the Build Times
-		int 	 NOBUILDSInc		= 0;
+		string[] BuildingNames 	= new string[]{"",""  ,""   ,""    ,""  ,""   }; //Array for the Names
+		int[] 	 BuildingTimes	= new int[]{0 ,0   ,0    ,0     ,0   ,0    }; //Array for the Build Times
+		int 	 BuildingCount	= 0;
 		
 		// Only businesses that have a saved start time are packed into the list in order.
-		// PosOnHome indexes this packed list, so it must be less than NOBUILDSInc.
+		// PosOnHome indexes this packed list, so it must be less than BuildingCount.
 		for (int Index = 0; Index < BusinessName.Length; Index++)
 		{
 			// Check for each building. If found, Increment
 			if (PlayerPrefs.HasKey( BusinessName[Index] + "BuildTime"))
 			{
-				NOBUILDS[NOBUILDSInc] = BusinessName[Index];
-				EBuildPosOnHome[NOBUILDSInc] = BusinessBuildTime[Index];
-				NOBUILDSInc++;
+				BuildingNames[BuildingCount] = BusinessName[Index];
+				BuildingTimes[BuildingCount] = BusinessBuildTime[Index];
+				BuildingCount++;
 			} else {
 				// Do nothing
 			}
@@ -60,25 +59,25 @@ public class FinishButton : MonoBehaviour {
 		
 		// Contruct the name of the build that was requested for Gemification
 		// This is the current building name
-		string BuildName = string.Empty + NOBUILDS[PosOnHome] + "BuildTime";
+		string BuildName = string.Empty + BuildingNames[PosOnHome] + "BuildTime";
 		//Check
 		Debug.Log ("Build names: '" + BuildName + "'");
 		
 		// Evaluate the time remaining and consolidate into minutes to remove the seconds. Will return gems to finish.
-		int InstallSecond = DateTime.Now.Second;
+		int SysSec  = DateTime.Now.Second;
 		// The time is counted as seconds since 1 January 2000, so it keeps rising across months.
-		int InstallMinute = DateTime.Now.Minute * 60;
-		int InstallHour   = DateTime.Now.Hour * 60 * 60;
-		int InstallDay    = (DateTime.Now - new DateTime(2000, 1, 1)).Days * 24 * 60 * 60;
-		int InstallSysTime   = InstallSecond + InstallMinute + InstallHour + InstallDay;
+		int SysMin  = DateTime.Now.Minute * 60;
+		int SysHr   = DateTime.Now.Hour * 60 * 60;
+		int SysDay  = (DateTime.Now - new DateTime(2000, 1, 1)).Days * 24 * 60 * 60;
+		int SysTime = SysSec + SysMin + SysHr + SysDay;
 		// This assumes the stored BuildTime value uses the same day-based seconds.
-		int TimeElapsed 	= InstallSysTime - PlayerPrefs.GetInt(BuildName);
+		int TimeElapsed 	= SysTime - PlayerPrefs.GetInt(BuildName);
 
 		// Remaining build time in seconds; none is left once the build time has passed
-		TimeElapsed = Math.Max(0, EBuildPosOnHome[PosOnHome] - TimeElapsed);
+		TimeElapsed = Math.Max(0, BuildingTimes[PosOnHome] - TimeElapsed);
 
 		// check
-		Debug.Log ("SysTime: " + InstallSysTime + "   Building Time: " + PlayerPrefs.GetInt(BuildName) + "   time elaps: " + TimeElapsed);
+		Debug.Log ("SysTime: " + SysTime + "   Building Time: " + PlayerPrefs.GetInt(BuildName) + "   time elaps: " + TimeElapsed);
 		
 		// The build time remaining in minutes, calculated for in minutes.
 		int TimeInMin = (TimeElapsed / 60) + 1;

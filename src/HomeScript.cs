@@ -105,7 +105,7 @@ public class HomeScript : MonoBehaviour {
     private int CheckingBuildTime;
 
     private int OverDraftClrState;
-    AsyncOperation LoadingHangerOperation;
+    AsyncOperation LoadingSceneOperation;
 
     static GameObject KeptMusic;
 
@@ -811,9 +811,9 @@ public class HomeScript : MonoBehaviour {
                     {
                         if(Business_Inst[x].transform.Find(SimpleGoodsNames[y]) != null)
                         {
-                            GameObject SimpleGoodsCostObject = Business_Inst[x].transform.Find(SimpleGoodsNames[y]).transform.Find("Amount").gameObject;
-                            Text SimpleGoodsCostText = SimpleGoodsCostObject.GetComponent<Text>();
-                            SimpleGoodsCostText.text = string.Empty + PlayerPrefs.GetInt(SimpleGoodsNames[y]);
+                            GameObject SimpleGoodsAmountObject = Business_Inst[x].transform.Find(SimpleGoodsNames[y]).transform.Find("Amount").gameObject;
+                            Text SimpleGoodsAmountText = SimpleGoodsAmountObject.GetComponent<Text>();
+                            SimpleGoodsAmountText.text = string.Empty + PlayerPrefs.GetInt(SimpleGoodsNames[y]);
 
                             GameObject SampleGood = Business_Inst[x].transform.Find(SimpleGoodsNames[y]).gameObject;
 
@@ -840,15 +840,15 @@ public class HomeScript : MonoBehaviour {
                     {
                         if (Business_Inst[x].transform.Find(SimpleUtilityNames[y]) != null)
                         {
-                            GameObject SimpleGood = Business_Inst[x].transform.Find(SimpleUtilityNames[y]).gameObject;
+                            GameObject SimpleUtility = Business_Inst[x].transform.Find(SimpleUtilityNames[y]).gameObject;
 
                             if (PlayerPrefs.GetInt(SimpleUtilityNames[y]) == 1)
                             {
-                                SimpleGood.GetComponent<Animator>().Play(SimpleUtilityNames[y]);
+                                SimpleUtility.GetComponent<Animator>().Play(SimpleUtilityNames[y]);
                             }
                             else
                             {
-                                SimpleGood.GetComponent<Animator>().Play("No " + SimpleUtilityNames[y]);
+                                SimpleUtility.GetComponent<Animator>().Play("No " + SimpleUtilityNames[y]);
                             }
                         }
 
@@ -922,9 +922,9 @@ public class HomeScript : MonoBehaviour {
 
         yield return new WaitForSeconds(0);
 
-        LoadingHangerOperation = SceneManager.LoadSceneAsync(SceneName);
+        LoadingSceneOperation = SceneManager.LoadSceneAsync(SceneName);
 
-        while (!LoadingHangerOperation.isDone)
+        while (!LoadingSceneOperation.isDone)
         {
             yield return 0;
         }

@@ -14,7 +14,7 @@ public class Splash : MonoBehaviour {
     public GameObject AndroidSplashPref, AndroidSplashInst;
 
     int CoStarted = 0;
-    AsyncOperation LoadingHangerOperation;
+    AsyncOperation LoadingSceneOperation;
 
     #region Unity Methods Execution Order
 
@@ -65,11 +65,11 @@ public class Splash : MonoBehaviour {
         
         yield return new WaitForSeconds(0f);
 
-        LoadingHangerOperation = SceneManager.LoadSceneAsync(SceneName);
+        LoadingSceneOperation = SceneManager.LoadSceneAsync(SceneName);
         
         // The wait ends once isDone turns true, which only happens after Home has finished loading
         // and activated.
-        while (LoadingHangerOperation.isDone == false)
+        while (LoadingSceneOperation.isDone == false)
         {
             yield return 0;
         }

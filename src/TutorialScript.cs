@@ -73,7 +73,7 @@ public class TutorialScript : MonoBehaviour {
 	public AudioSource BackgroundMusicSource;
 
 	//Loading Scene
-	private AsyncOperation LoadingHangerOperation;
+	private AsyncOperation LoadingSceneOperation;
 	/// <summary>
 	/// Set by BusinessesDetectForTut and read once by Update, which clears it so the purchase
 	/// notification is spawned only once per press.
@@ -973,10 +973,10 @@ public class TutorialScript : MonoBehaviour {
 		yield return new WaitForSeconds(0f);
 
 		//Scene Name
-		LoadingHangerOperation = SceneManager.LoadSceneAsync(SceneName);
+		LoadingSceneOperation = SceneManager.LoadSceneAsync(SceneName);
 		// Yields each frame until the load completes. Once the new scene activates, this object
 		// and the cover are unloaded with the old scene.
-		while (!LoadingHangerOperation.isDone)
+		while (!LoadingSceneOperation.isDone)
 		{
 			yield return 0;
 		}
