@@ -12,14 +12,14 @@ public class BusinessData : MonoBehaviour {
 		public string Good2;
 		public string Good3;
 		public string Good4;
-		public string Unitily1;
-		public string Unitily2;
-		public string Unitily3;
-		public string Unitily4;
-		public int Unitily1Cost;
-		public int Unitily2Cost;
-		public int Unitily3Cost;
-		public int Unitily4Cost;
+		public string Utility1;
+		public string Utility2;
+		public string Utility3;
+		public string Utility4;
+		public int Utility1Cost;
+		public int Utility2Cost;
+		public int Utility3Cost;
+		public int Utility4Cost;
 	}
 
 	static Business[] AllBusinesses = new Business[100];
@@ -63,47 +63,47 @@ public class BusinessData : MonoBehaviour {
 		AllBusinesses [3].Good3 = "None1";
 		AllBusinesses [3].Good4 = "None1";
 
-		//Unitility Demands
-		AllBusinesses [0].Unitily1 = "LS Water";
-		AllBusinesses [0].Unitily2 = "None1";
-		AllBusinesses [0].Unitily3 = "None1";
-		AllBusinesses [0].Unitily4 = "None1";
+		//Utility Demands
+		AllBusinesses [0].Utility1 = "LS Water";
+		AllBusinesses [0].Utility2 = "None1";
+		AllBusinesses [0].Utility3 = "None1";
+		AllBusinesses [0].Utility4 = "None1";
 
-		AllBusinesses [1].Unitily1 = "HC Gas";
-		AllBusinesses [1].Unitily2 = "HC Water";
-		AllBusinesses [1].Unitily3 = "None1";
-		AllBusinesses [1].Unitily4 = "None1";
+		AllBusinesses [1].Utility1 = "HC Gas";
+		AllBusinesses [1].Utility2 = "HC Water";
+		AllBusinesses [1].Utility3 = "None1";
+		AllBusinesses [1].Utility4 = "None1";
 
-		AllBusinesses [2].Unitily1 = "BS Electricity";
-		AllBusinesses [2].Unitily2 = "None1";
-		AllBusinesses [2].Unitily3 = "None1";
-		AllBusinesses [2].Unitily4 = "None1";
+		AllBusinesses [2].Utility1 = "BS Electricity";
+		AllBusinesses [2].Utility2 = "None1";
+		AllBusinesses [2].Utility3 = "None1";
+		AllBusinesses [2].Utility4 = "None1";
 
-		AllBusinesses [3].Unitily1 = "TA Gas";
-		AllBusinesses [3].Unitily2 = "None1";
-		AllBusinesses [3].Unitily3 = "None1";
-		AllBusinesses [3].Unitily4 = "None1";
+		AllBusinesses [3].Utility1 = "TA Gas";
+		AllBusinesses [3].Utility2 = "None1";
+		AllBusinesses [3].Utility3 = "None1";
+		AllBusinesses [3].Utility4 = "None1";
 
-		//Unitility Costs
-		AllBusinesses [0].Unitily1Cost = 2;
-		AllBusinesses [0].Unitily2Cost = 0;
-		AllBusinesses [0].Unitily3Cost = 0;
-		AllBusinesses [0].Unitily4Cost = 0;
+		//Utility Costs
+		AllBusinesses [0].Utility1Cost = 2;
+		AllBusinesses [0].Utility2Cost = 0;
+		AllBusinesses [0].Utility3Cost = 0;
+		AllBusinesses [0].Utility4Cost = 0;
 
-		AllBusinesses [1].Unitily1Cost = 7;
-		AllBusinesses [1].Unitily2Cost = 2;
-		AllBusinesses [1].Unitily3Cost = 0;
-		AllBusinesses [1].Unitily4Cost = 0;
+		AllBusinesses [1].Utility1Cost = 7;
+		AllBusinesses [1].Utility2Cost = 2;
+		AllBusinesses [1].Utility3Cost = 0;
+		AllBusinesses [1].Utility4Cost = 0;
 
-		AllBusinesses [2].Unitily1Cost = 21;
-		AllBusinesses [2].Unitily2Cost = 0;
-		AllBusinesses [2].Unitily3Cost = 0;
-		AllBusinesses [2].Unitily4Cost = 0;
+		AllBusinesses [2].Utility1Cost = 21;
+		AllBusinesses [2].Utility2Cost = 0;
+		AllBusinesses [2].Utility3Cost = 0;
+		AllBusinesses [2].Utility4Cost = 0;
 
-		AllBusinesses [3].Unitily1Cost = 37;
-		AllBusinesses [3].Unitily2Cost = 0;
-		AllBusinesses [3].Unitily3Cost = 0;
-		AllBusinesses [3].Unitily4Cost = 0;
+		AllBusinesses [3].Utility1Cost = 37;
+		AllBusinesses [3].Utility2Cost = 0;
+		AllBusinesses [3].Utility3Cost = 0;
+		AllBusinesses [3].Utility4Cost = 0;
 			
 		//Business Profits
 		AllBusinesses [0].Profit = 30;
@@ -117,18 +117,18 @@ public class BusinessData : MonoBehaviour {
 	void Update () {
 	}
 
-	public int GetBusinessProfit(string SearchBuninessName){	
+	public int GetBusinessProfit(string SearchBusinessName){	
 		for (int x = 0; x < 4; x++) {
-			if (AllBusinesses [x].BusinessName == SearchBuninessName) {
+			if (AllBusinesses [x].BusinessName == SearchBusinessName) {
 				return AllBusinesses [x].Profit;
 			}
 		}
 		return 999;
 	}
 
-	public string GetBusinessEmployeeCode(string SearchBuninessName){	
+	public string GetBusinessEmployeeCode(string SearchBusinessName){	
 		for (int x = 0; x < 4; x++) {
-			if (AllBusinesses [x].BusinessName == SearchBuninessName) {
+			if (AllBusinesses [x].BusinessName == SearchBusinessName) {
 				// Read again, as the employee may have changed since Start
 				AllBusinesses [x].CurrentEmployeeCode = PlayerPrefs.GetString (AllBusinesses [x].BusinessName);
 				return AllBusinesses [x].CurrentEmployeeCode;
@@ -137,40 +137,40 @@ public class BusinessData : MonoBehaviour {
 		return "Error";
 	}
 
-	public int GetBusinessProductivity(string SearchBuninessName){	
+	public int GetBusinessProductivity(string SearchBusinessName){	
 		for (int x = 0; x < 4; x++) {
-			if (AllBusinesses [x].BusinessName == SearchBuninessName) {
+			if (AllBusinesses [x].BusinessName == SearchBusinessName) {
 				return AllBusinesses [x].Productivity;
 			}
 		}
 		return 999;
 	}
 
-	public int GetCurrentUtilityCostForBusiness(string SearchBuninessName){
+	public int GetCurrentUtilityCostForBusiness(string SearchBusinessName){
 		int UtilityCost = 0;
 		for (int x = 0; x < 4; x++) {
-			if (AllBusinesses [x].BusinessName == SearchBuninessName) {
-				if (PlayerPrefs.GetInt (AllBusinesses [x].Unitily1) == 1) {
-					UtilityCost += AllBusinesses [x].Unitily1Cost;
+			if (AllBusinesses [x].BusinessName == SearchBusinessName) {
+				if (PlayerPrefs.GetInt (AllBusinesses [x].Utility1) == 1) {
+					UtilityCost += AllBusinesses [x].Utility1Cost;
 				}
-				if (PlayerPrefs.GetInt (AllBusinesses [x].Unitily2) == 1) {
-					UtilityCost += AllBusinesses [x].Unitily2Cost;
+				if (PlayerPrefs.GetInt (AllBusinesses [x].Utility2) == 1) {
+					UtilityCost += AllBusinesses [x].Utility2Cost;
 				}
-				if (PlayerPrefs.GetInt (AllBusinesses [x].Unitily3) == 1) {
-					UtilityCost += AllBusinesses [x].Unitily3Cost;
+				if (PlayerPrefs.GetInt (AllBusinesses [x].Utility3) == 1) {
+					UtilityCost += AllBusinesses [x].Utility3Cost;
 				}
-				if (PlayerPrefs.GetInt (AllBusinesses [x].Unitily4) == 1) {
-					UtilityCost += AllBusinesses [x].Unitily4Cost;
+				if (PlayerPrefs.GetInt (AllBusinesses [x].Utility4) == 1) {
+					UtilityCost += AllBusinesses [x].Utility4Cost;
 				}
 			}
 		}
 		return UtilityCost;
 	}
 
-	public int GoodAndUtilityStatus(string SearchBuninessName){	
+	public int GoodAndUtilityStatus(string SearchBusinessName){	
 		int GoodStatus = 1;
 		for (int x = 0; x < 4; x++) {
-			if (AllBusinesses [x].BusinessName == SearchBuninessName) {
+			if (AllBusinesses [x].BusinessName == SearchBusinessName) {
 
 				if (PlayerPrefs.GetInt (AllBusinesses [x].Good1) <= 0 || PlayerPrefs.HasKey (AllBusinesses [x].Good1) == false) {
 					GoodStatus = 0;
@@ -188,19 +188,19 @@ public class BusinessData : MonoBehaviour {
 					GoodStatus = 0;
 				}
 					
-				if (PlayerPrefs.GetInt (AllBusinesses [x].Unitily1) <= 0 || PlayerPrefs.HasKey (AllBusinesses [x].Unitily1) == false) {
+				if (PlayerPrefs.GetInt (AllBusinesses [x].Utility1) <= 0 || PlayerPrefs.HasKey (AllBusinesses [x].Utility1) == false) {
 					GoodStatus = 0;
 				}
 
-				if (PlayerPrefs.GetInt (AllBusinesses [x].Unitily2) <= 0 || PlayerPrefs.HasKey (AllBusinesses [x].Unitily2) == false) {
+				if (PlayerPrefs.GetInt (AllBusinesses [x].Utility2) <= 0 || PlayerPrefs.HasKey (AllBusinesses [x].Utility2) == false) {
 					GoodStatus = 0;
 				}
 
-				if (PlayerPrefs.GetInt (AllBusinesses [x].Unitily3) <= 0 || PlayerPrefs.HasKey (AllBusinesses [x].Unitily3) == false) {
+				if (PlayerPrefs.GetInt (AllBusinesses [x].Utility3) <= 0 || PlayerPrefs.HasKey (AllBusinesses [x].Utility3) == false) {
 					GoodStatus = 0;
 				}
 
-				if (PlayerPrefs.GetInt (AllBusinesses [x].Unitily4) <= 0 || PlayerPrefs.HasKey (AllBusinesses [x].Unitily4) == false) {
+				if (PlayerPrefs.GetInt (AllBusinesses [x].Utility4) <= 0 || PlayerPrefs.HasKey (AllBusinesses [x].Utility4) == false) {
 					GoodStatus = 0;
 				}
 					return GoodStatus;
@@ -209,9 +209,9 @@ public class BusinessData : MonoBehaviour {
 		return 0;
 	}
 
-	public void UsesGoods(string SearchBuninessName){	
+	public void UsesGoods(string SearchBusinessName){	
 		for (int x = 0; x < 4; x++) {
-			if (AllBusinesses [x].BusinessName == SearchBuninessName) {
+			if (AllBusinesses [x].BusinessName == SearchBusinessName) {
 			
 				PlayerPrefs.SetInt (AllBusinesses [x].Good1, AddValue (PlayerPrefs.GetInt (AllBusinesses [x].Good1), -1));
 				PlayerPrefs.SetInt (AllBusinesses [x].Good2, AddValue (PlayerPrefs.GetInt (AllBusinesses [x].Good2), -1));

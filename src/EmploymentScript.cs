@@ -51,7 +51,7 @@ public class EmploymentScript : MonoBehaviour {
 	private int ActualBenefitsCost;
 	private int BaseMultiple = +1;
 	private int HirePass = 1;
-	private int[] BenefitSDefaultCosts = new int[]	{200, 200, 200, 200};
+	private int[] BenefitsDefaultCosts = new int[]	{200, 200, 200, 200};
 	private string[] AllBusinessNames = new string[] {"Lemonade Stand", "Hot Dog Cart", "Barber Shop", "Taxi Association", "PC Repair Shop", "Tire Shop"};
 	AsyncOperation LoadingSceneOperation;
 
@@ -112,7 +112,7 @@ public class EmploymentScript : MonoBehaviour {
 		{
 			// Each benefit gets a new random cost in the range 100 to 999 every time the scene
 			// starts, and all benefits are reset to "Off".
-			BenefitSDefaultCosts[Index] = Random.Range(100, 1000);
+			BenefitsDefaultCosts[Index] = Random.Range(100, 1000);
 			PlayerPrefs.SetString(BenefitsPrivateNames[Index],"Off");
 		}
 	}
@@ -211,7 +211,7 @@ public class EmploymentScript : MonoBehaviour {
 				for (int ID = 0; ID < 4; ID++) {
 					if (PlayerPrefs.GetString (BenefitsPrivateNames [ID]) == "On") {	
 
-						x += BenefitSDefaultCosts [ID];
+						x += BenefitsDefaultCosts [ID];
 					} else {
 					
 					}
@@ -280,7 +280,7 @@ public class EmploymentScript : MonoBehaviour {
 			{
 				Benefits[Index].GetComponent<Animator>().Play("On");
 				// Here we update their cost / for on, set the text up
-				BenefitsCostsAmount [Index].text = "(- $" + BenefitSDefaultCosts[Index] + ")";		
+				BenefitsCostsAmount [Index].text = "(- $" + BenefitsDefaultCosts[Index] + ")";		
 			}
 		}
 		

@@ -99,7 +99,7 @@ public class HomeScript : MonoBehaviour {
     public GameObject NotificationPos;
     public GameObject NotificationPref;
     public GameObject NotificationInst;
-    private int NotivicationOn;
+    private int NotificationOn;
     IEnumerator PopNotificationRoutine;
 
     private int CheckingBuildTime;
@@ -216,9 +216,9 @@ public class HomeScript : MonoBehaviour {
     /// </summary>
     public void CallNotification()
     {
-        if(NotivicationOn == 0)
+        if(NotificationOn == 0)
         {
-            NotivicationOn = 1;
+            NotificationOn = 1;
             PopNotificationRoutine = PopNotification();
             StartCoroutine(PopNotificationRoutine);
         }
@@ -294,7 +294,7 @@ public class HomeScript : MonoBehaviour {
                 yield return new WaitForSeconds(0);
             }
 
-            NotivicationOn = 0;
+            NotificationOn = 0;
 
             Destroy(NotificationInst);
         }
@@ -353,12 +353,12 @@ public class HomeScript : MonoBehaviour {
                 yield return new WaitForSeconds(0);
             }
 
-            NotivicationOn = 0;
+            NotificationOn = 0;
 
             Destroy(NotificationInst);
         }
 
-        NotivicationOn = 0;
+        NotificationOn = 0;
     }
 
     public void ManuallyRemoveNotifier()
@@ -388,7 +388,7 @@ public class HomeScript : MonoBehaviour {
 
         yield return new WaitForSeconds(0);
         Destroy(NotificationInst);
-        NotivicationOn = 0;
+        NotificationOn = 0;
     }
 
     /// <summary>

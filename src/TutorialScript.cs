@@ -83,7 +83,7 @@ public class TutorialScript : MonoBehaviour {
 	/// Guards stage 4 so PopFinishBuilding and RemovePop03 start once, not on every frame that the
 	/// stage stays at 4.
 	/// </summary>
-	int FinichCheck = 0;
+	int FinishCheck = 0;
 
 	// Use this for initialization
 	void Start () 
@@ -99,22 +99,22 @@ public class TutorialScript : MonoBehaviour {
 
 
 		}	
-		else if(PlayerPrefs.GetInt("Tutorial") == 4 && FinichCheck == 0)
+		else if(PlayerPrefs.GetInt("Tutorial") == 4 && FinishCheck == 0)
 		{
 			// This branch is reached only when the key is missing or holds 12 or more, because the
 			// first branch takes every stored value below 12.
 			StartCoroutine(PopFinishBuilding());
 			StartCoroutine(RemovePop03());		
-			FinichCheck = 1;
+			FinishCheck = 1;
 
 		}
 
 		//Start FInish BUilding
-		if(PlayerPrefs.GetInt("Tutorial") == 4 && FinichCheck == 0)
+		if(PlayerPrefs.GetInt("Tutorial") == 4 && FinishCheck == 0)
 		{
 			StartCoroutine(PopFinishBuilding());
 			StartCoroutine(RemovePop03());		
-			FinichCheck = 1;
+			FinishCheck = 1;
 		}
 		
 		//Tutorial False
@@ -135,7 +135,7 @@ public class TutorialScript : MonoBehaviour {
 
 
 			//Start Coroutine
-			StartCoroutine(RemoveFaderAdText());		
+			StartCoroutine(RemoveFaderAndText());		
 			// Both start together. The welcome fader is gone after 2 seconds, and the first
 			// notification also waits 2 seconds, so it appears as the fader leaves.
 			StartCoroutine(PopGotoBusinessStore());
@@ -175,11 +175,11 @@ public class TutorialScript : MonoBehaviour {
 		}
 		
 		//FinishBuilding
-		if(PlayerPrefs.GetInt("Tutorial") == 4 && FinichCheck == 0)
+		if(PlayerPrefs.GetInt("Tutorial") == 4 && FinishCheck == 0)
 		{
 			StartCoroutine(PopFinishBuilding());
 			StartCoroutine(RemovePop03());		
-			FinichCheck = 1;
+			FinishCheck = 1;
 		}
 		
 	}
@@ -197,7 +197,7 @@ public class TutorialScript : MonoBehaviour {
 	}		
 		
 	//Remove Fader and Welcome Text
-	IEnumerator RemoveFaderAdText()
+	IEnumerator RemoveFaderAndText()
 	{
 		yield return new WaitForSeconds(2f);
 		Destroy(FaderInst);
@@ -498,12 +498,12 @@ public class TutorialScript : MonoBehaviour {
 		// Each flag latches at 1 once its supply is seen, so spending a supply later does not hold
 		// the step back. The count reaches 3 only when all three have been bought at least once,
 		// and the step ends once its notification is there.
-		int LSGodsState = 0;
+		int LSGoodsState = 0;
 		int Lemon = 0;
 		int Cup = 0;
 		int Sugar = 0;
 
-		while(LSGodsState != 3 || NotificationInst04 == null)
+		while(LSGoodsState != 3 || NotificationInst04 == null)
 		{
 			if (PlayerPrefs.GetInt ("Lemon") >= 1)
 			{
@@ -517,7 +517,7 @@ public class TutorialScript : MonoBehaviour {
 			{
 				Sugar = 1;
 			}
-			LSGodsState = Lemon + Cup + Sugar;
+			LSGoodsState = Lemon + Cup + Sugar;
 			
 			
 			yield return new WaitForSeconds(0f);
