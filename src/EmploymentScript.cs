@@ -108,7 +108,7 @@ public class EmploymentScript : MonoBehaviour {
 		}
 
 		// Benefits, This is a default set of costs for edit with a Random Generator, 
-		for (int Index = 0; Index < 4; Index++) 
+		for (int Index = 0; Index < BenefitsPrivateNames.Length; Index++) 
 		{
 			// Each benefit gets a new random cost in the range 100 to 999 every time the scene
 			// starts, and all benefits are reset to "Off".
@@ -208,7 +208,7 @@ public class EmploymentScript : MonoBehaviour {
 				// The cost is rebuilt from zero each frame by summing the random costs of the
 				// benefits that are switched on. For example, two benefits on at 250 and 400 give
 				// x = 650.
-				for (int ID = 0; ID < 4; ID++) {
+				for (int ID = 0; ID < BenefitsPrivateNames.Length; ID++) {
 					if (PlayerPrefs.GetString (BenefitsPrivateNames [ID]) == "On") {	
 
 						x += BenefitsDefaultCosts [ID];
@@ -266,7 +266,7 @@ public class EmploymentScript : MonoBehaviour {
 		}
 
 		// Visual reminders of the status of your benefits to the user. Here they toggle on/off as per the variables found in benefit script.
-		for (int Index = 0; Index < 4; Index++) 
+		for (int Index = 0; Index < BenefitsPrivateNames.Length; Index++) 
 		{		
 			// Any state other than "Off" or "On" leaves that benefit's animator and text
 			// unchanged.
@@ -295,7 +295,7 @@ public class EmploymentScript : MonoBehaviour {
 		}
 		
 		// This will disable but gray out the RightNav when your on the end of the loop
-		if (LocNavPos == 2)
+		if (LocNavPos == NavOptions.Length - 1)
 		{
 			RightNav.GetComponent<Animator>().Play("Right Nav NA");
 		}
