@@ -260,7 +260,7 @@ public class BusinessController : MonoBehaviour {
 					PlayerPrefs.SetInt (SimpleUtilityNames [i],  0);
 				}
 				else{
-					// Both branches switch the utility on, so cash only decides nothing here;
+					// Both branches switch the utility on, so cash decides nothing here;
 					// turning it on costs nothing at this point.
 					if (PlayerPrefs.GetInt ("PlayerCash") > SimpleUtilityCost [i]) {
 						BackgroundMusicSource.clip = Click;

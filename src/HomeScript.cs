@@ -733,8 +733,8 @@ public class HomeScript : MonoBehaviour {
 
     /// <summary>
     /// Formats cash with a thousands comma padded to three digits, e.g. 12005 gives "$12,005".
-    /// Millions show one decimal, e.g. 2500000 gives "$2.5million". Values of 1e9 and up, or below
-    /// 0 with... values below 1000 including negatives fall to the first branch.
+    /// Millions show one decimal, e.g. 2500000 gives "$2.5million". Values below 1000, negatives
+    /// included, fall to the first branch.
     /// </summary>
     void UpdateCash()
     {
